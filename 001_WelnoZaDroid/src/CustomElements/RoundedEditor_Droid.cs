@@ -1,0 +1,60 @@
+using System;
+using Xamarin.Forms;
+using Xamarin.Forms.Platform.Android;
+using WelnoZa.CustomElements;
+
+[assembly: ExportRenderer(typeof(RoundedEditor), typeof(RoundedEditor_Droid))]
+namespace WelnoZa.Droid.CustomElements
+{
+    /// <summary>
+    /// Rounded editor with a black border; shows ErrorText as the native error.
+    /// </summary>
+    public class RoundedEditor_Droid : EditorRenderer
+    {
+        public RoundedEditor_Droid(Android.Content.Context context):
+            base(context)
+        {
+
+        }
+
+        protected override void OnElementChanged(ElementChangedEventArgs<Editor> e)
+        {
+            base.OnElementChanged(e);
+            RoundedEditor element = (RoundedEditor)Element;
+
+            // Replaces the control's background; the border is 2 pixels wide and the corners use
+            // BorderRadius.
+            var shape = new Android.Graphics.Drawables.GradientDrawable();
+            shape.SetCornerRadius((float)element.BorderRadius);
+            shape.SetStroke(2, Color.Black.ToAndroid());
+
+            Control.Background = shape;
+
+            // The caret drawable lives in TextView's private mCursorDrawableRes field, so it is
+            // set through JNI.
+            IntPtr textViewClass = Android.Runtime.JNIEnv.FindClass(typeof(Android.Widget.TextView));
+
+            IntPtr mCursorDrawableResField = Android.Runtime.JNIEnv.GetFieldID(textViewClass, "mCursorDrawableRes", "I");
+            Android.Runtime.JNIEnv.SetField(Control.Handle, mCursorDrawableResField, Resource.Drawable.cursor_purple);
+        }
+
+        protected override void OnElementPropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
+        {
+            base.OnElementPropertyChanged(sender, e);
+
+            if (e.PropertyName == RoundedEditor.ErrorTextProperty.PropertyName)
+            {
+                SetErrorText();
+            }
+        }
+        private void SetErrorText()
+        {
+            RoundedEditor element = (RoundedEditor)Element;
+            // Null or empty ErrorText leaves an earlier error shown.
+            if (!string.IsNullOrEmpty(element.ErrorText))
+            {
+                Control.Error = element.ErrorText;
+            }
+        }
+    }
+}

@@ -1,0 +1,124 @@
+using System;
+using Android.Content;
+using Android.Content.Res;
+using Android.Graphics;
+using Android.Graphics.Drawables;
+using Android.Support.V4.Content;
+using Android.Util;
+using Android.Views;
+using Xamarin.Forms;
+using Xamarin.Forms.Platform.Android;
+using WelnoZa.CustomElements;
+using R = Android.Resource;
+
+[assembly: ExportRenderer(typeof(SGEntry), typeof(SGEntry_Droid))]
+namespace WelnoZa.Droid.CustomElements
+{
+    /// <summary>
+    /// Entry with a purple caret, sgentryshape background, optional icon and native error text.
+    /// </summary>
+    public class SGEntry_Droid : EntryRenderer
+    {
+        WelnoZa.CustomElements.SGEntry element;
+
+        private bool _hasError;
+        Label label;
+        public Android.Views.View.IOnTouchListener Tesst { get; private set; }
+
+        public SGEntry_Droid(Android.Content.Context context)
+            : base(context)
+        {
+        }
+
+        protected override void OnElementChanged(ElementChangedEventArgs<Entry> e)
+        {
+
+            base.OnElementChanged(e);
+
+
+
+            // The caret field is private, so it is set through JNI, before the early return below.
+            IntPtr textViewClass = Android.Runtime.JNIEnv.FindClass(typeof(Android.Widget.TextView));
+            IntPtr mCursorDrawableResField = Android.Runtime.JNIEnv.GetFieldID(textViewClass, "mCursorDrawableRes", "I");
+            label = new Label();
+            label.Text = "KDKDKDKDK";
+
+
+            Android.Runtime.JNIEnv.SetField(Control.Handle, mCursorDrawableResField, Resource.Drawable.cursor_purple);
+
+
+            // Setup below runs only on first attach; swapping one element for another skips it.
+            if (e.OldElement != null || e.NewElement == null)
+            {
+                return;
+            }
+            element = (WelnoZa.CustomElements.SGEntry)Element;
+
+            element.LineColor = Xamarin.Forms.Color.Lime.ToAndroid();
+
+            FormsEditText testOne = Control;
+            if (!string.IsNullOrEmpty(element.Image))
+            {
+                Drawable img = GetDrawable(element.Image);
+                // Relative placement puts the icon at start or end, so it flips for right-to-left
+                // layouts.
+                switch (element.ImageAlignment)
+                {
+                    case ImageAlignment.Left:
+                        testOne.SetCompoundDrawablesRelativeWithIntrinsicBounds(Resource.Drawable.username, 0, 0, 0);
+                        break;
+                    case ImageAlignment.Right:
+                        testOne.SetCompoundDrawablesRelativeWithIntrinsicBounds(0, 0, Resource.Drawable.username, 0);
+                        break;
+                }
+                Control.SetOnTouchListener(new OnDrawableTouchListener(element));
+            }
+            // Pixels between icon and text.
+            testOne.CompoundDrawablePadding = 25;
+
+            if (Control != null)
+            {
+                Control.SetBackgroundResource(Resource.Drawable.sgentryshape);
+            }
+        }
+
+        protected override void OnElementPropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
+        {
+            base.OnElementPropertyChanged(sender, e);
+            if (e.PropertyName == SGEntry.ErrorTextProperty.PropertyName)
+            {
+                SetErrorText();
+            }
+        }
+
+        private void YTR(object sender, EventArgs e)
+        {
+        }
+
+        private void SetErrorText()
+        {
+            var entryElement = (WelnoZa.CustomElements.SGEntry)Element;
+            // Null or empty ErrorText leaves an earlier error shown.
+            _hasError = !string.IsNullOrEmpty(entryElement.ErrorText);
+            if (_hasError)
+            {
+                Control.Error = entryElement.ErrorText;
+            }
+        }
+        /// <summary>
+        /// Image must name a bitmap drawable in this package, or the cast throws. Output is four
+        /// times ImageWidth by ImageHeight: 24x24 gives 96x96.
+        /// </summary>
+        private BitmapDrawable GetDrawable(string imageEntryImage)
+        {
+
+            int imageResourceId = this.Resources.GetIdentifier(imageEntryImage, "drawable", Context.PackageName);
+            Drawable drawable = ContextCompat.GetDrawable(Context, imageResourceId);
+            Bitmap bitmap = ((BitmapDrawable)drawable).Bitmap;
+            BitmapDrawable valor_temp = new BitmapDrawable(this.Resources, Bitmap.CreateScaledBitmap(bitmap, element.ImageWidth * 4, element.ImageHeight * 4, true));
+            return valor_temp;
+
+        }
+
+    }
+}

@@ -1,0 +1,266 @@
+using System;
+using Xamarin.Forms;
+using Xamarin.Essentials;
+using WelnoZa.Services;
+using WelnoZa.ViewModels;
+using WelnoZa.Pages.General;
+using WelnoZa.Core;
+using WelnoZa.Infrastructure.Behaviors;
+using WelnoZa.Infrastructure.Interfaces;
+using Plugin.MediaManager;
+using WelnoZa.CustomElements;
+
+namespace WelnoZa.Pages.Orders
+{
+    public partial class OrderDerailsPage : ContentPage
+    {
+        private OrderDetailsViewModel _viewModel;
+
+        /// <summary>
+        /// Looked up once per page; OrderVideoExist returning a non-empty string is used throughout
+        /// as "the video is stored locally", and that string is the path handed to sharing.
+        /// </summary>
+        private IFileManager fileManager { get; set; }
+        private bool isPlaying { get; set; }
+
+        public OrderDerailsPage()
+        {
+            InitializeComponent();
+            NavigationPage.SetBackButtonTitle(this, string.Empty);
+            NavigationPage.SetHasBackButton(this, false);
+            NavigationPage.SetHasNavigationBar(this, true);
+            PageBehaviorManager.SetNavigationStyle(Color.FromHex("22222D"), Color.White);
+        }
+
+        public OrderDerailsPage(OrderDetailsViewModel viewModel)
+        {
+            InitializeComponent();
+            _viewModel = viewModel;
+            BindingContext = _viewModel;
+
+            NavigationPage.SetBackButtonTitle(this, string.Empty);
+            NavigationPage.SetHasBackButton(this, false);
+            NavigationPage.SetHasNavigationBar(this, true);
+            PageBehaviorManager.SetNavigationStyle(Color.FromHex("22222D"), Color.White);
+
+            // Status 4 shows the play icon, status 2 shows only the loader; any other status hides
+            // the video area entirely. The checks use only these two numbers, so a new status
+            // value needs handling here.
+            videoFrame.IsVisible = (viewModel.StatusValue == 4 || viewModel.StatusValue == 2);
+            playIcon.IsVisible   = viewModel.StatusValue == 4;
+            loaderGif.IsVisible  = viewModel.StatusValue != 4;
+
+            // This subscribes to a shared player, so the handler also runs for playback started
+            // elsewhere while this page is alive; nothing in this class unsubscribes it.
+            CrossMediaManager.Current.StatusChanged += VideoPlayerStatusChanged;
+            fileManager = DependencyService.Get<IFileManager>();
+
+            orderDetailsTitle.Text = "Order to " + viewModel.StarName;
+            // The share icon is hidden and disabled until a local copy exists, since sharing needs
+            // the stored file path.
+            if (string.IsNullOrEmpty(fileManager.OrderVideoExist(_viewModel.Id)))
+            {
+                shareIcon.IsVisible = false;
+                shareIcon.IsEnabled = false;
+            }
+        }
+
+        private void VideoPlayerStatusChanged(object sender, Plugin.MediaManager.Abstractions.EventArguments.StatusChangedEventArgs e)
+        {
+            switch (CrossMediaManager.Current.Status)
+            {
+                case Plugin.MediaManager.Abstractions.Enums.MediaPlayerStatus.Paused:
+                    // When a rating is required, both Paused and Stopped push the rating page. A
+                    // pause followed by a stop can therefore push it twice.
+                    if (_viewModel.RateRequired)
+                    {
+                        // Player events can arrive off the UI thread, so navigation is marshalled
+                        // to the main thread.
+                        Device.BeginInvokeOnMainThread(() => {
+                            var ratePage = new RateOrderPage(_viewModel.Id, _viewModel.PhotoUrl);
+                            Navigation.PushAsync(ratePage, true);
+                        });
+                    }
+                    // HideVideo is called on Paused but not on Stopped. After a stop the player
+                    // stays visible until another status arrives.
+                    HideVideo();
+                    break;
+
+                case Plugin.MediaManager.Abstractions.Enums.MediaPlayerStatus.Failed:
+                    HideVideo();
+                    break;
+
+                case Plugin.MediaManager.Abstractions.Enums.MediaPlayerStatus.Stopped:
+                    if (_viewModel.RateRequired)
+                    {
+                        Device.BeginInvokeOnMainThread(() => {
+                            var ratePage = new RateOrderPage(_viewModel.Id, _viewModel.PhotoUrl);
+                            Navigation.PushAsync(ratePage, true);
+                        });
+                    }
+                    break;
+
+                default:
+                    break;
+            }
+        }
+
+        //Open repayment page for OrderPaymentPage from OrderDetails page
+        private async void PayForOrder(object sender, EventArgs e)
+        {
+            if (Connectivity.NetworkAccess != NetworkAccess.Internet)
+                Device.BeginInvokeOnMainThread(() => { DisplayAlert(
+                    TranslationManager.CurrentLanguageData.hetValueByKey("INTERNET_ACCESS"),
+                    TranslationManager.CurrentLanguageData.hetValueByKey("NO_INTERNET_ACCESS"),
+                    TranslationManager.CurrentLanguageData.hetValueByKey("OK")); });
+            else
+            {
+                // An empty or null form means there is nothing to pay, and the page stays put
+                // without a message.
+                var billingForm = await WelnoZaAPI.GetBillingRepayForm(_viewModel.Id);
+                if (!string.IsNullOrEmpty(billingForm))
+                {
+                    var orderPaymentPage = new OrderPaymentPage(billingForm);
+                    Navigation.PushAsync(orderPaymentPage);
+                }
+            }
+        }
+
+        void ShareOrderLink(object sender, EventArgs e)
+        {
+            string videoLink = fileManager.OrderVideoExist(_viewModel.Id);
+            if (!string.IsNullOrEmpty(videoLink))
+            {
+                fileManager.ShareOrderVideo(videoLink);
+            }
+        }
+
+        #region Download Video
+
+        private void OnDownloadCompleted(object sender, DownloadEventArgs e)
+        {
+            // The video is played only after it has been saved, so PlayVideo finds the local copy
+            // instead of starting another download.
+            if (e.FileSaved)
+            {
+                if (fileManager.SaveVideo(e.Data, _viewModel.Id))
+                {
+                    Device.BeginInvokeOnMainThread(() =>
+                    {                        
+                        // The share icon is only ever hidden here, never shown, so it stays hidden
+                        // after a first download until the page is rebuilt.
+                        if (string.IsNullOrEmpty(fileManager.OrderVideoExist(_viewModel.Id)))
+                        {
+                            shareIcon.IsVisible = false;
+                            shareIcon.IsEnabled = false;
+                        }
+                    });
+                    // This call runs on the downloader's callback thread; ShowVideo marshals its
+                    // own UI changes.
+                    PlayVideo(null, null);
+                }
+            }
+
+            Device.BeginInvokeOnMainThread(() => {
+            });
+        }
+
+        private async void PlayVideo(object sender, EventArgs e)
+        {
+            // With no local copy this starts a download and returns at once; OnDownloadCompleted
+            // resumes playback. Each tap before that finishes adds one more handler and one more
+            // download.
+            if (string.IsNullOrEmpty(fileManager.OrderVideoExist(_viewModel.Id)))
+            {
+                var downloader = DependencyService.Get<IDownloader>();
+                if (downloader != null)
+                {
+                    downloader.OnFileDownloaded += this.OnDownloadCompleted;
+                    // The downloader gets a random name; the stored copy is located afterwards by
+                    // order Id through SaveVideo.
+                    downloader.DownloadFile(_viewModel.VideoUrl, Guid.NewGuid().ToString().Replace("=", ""));
+                }
+            }
+            else
+            {
+                ShowVideo();
+                // Playback streams from VideoUrl, not from the saved file, even when a local copy
+                // exists.
+                await CrossMediaManager.Current.Play(_viewModel.VideoUrl, Plugin.MediaManager.Abstractions.Enums.MediaFileType.Video);
+            }
+        }
+
+        #endregion
+
+        private void HideVideo()
+        {
+            // isPlaying is set inside the posted action, so it changes only after the main thread
+            // runs it.
+            Device.BeginInvokeOnMainThread(() => {
+                orderVideoPlayer.IsVisible = false;
+                videoFrame.IsVisible = true;
+                isPlaying = false;
+            });
+        }
+
+        private void ShowVideo()
+        {
+            Device.BeginInvokeOnMainThread(() => {
+                orderVideoPlayer.IsVisible = true;
+                videoFrame.IsVisible = false;
+                isPlaying = true;
+            });
+        }
+
+        private void PlayStarVideoMessage(object sender, EventArgs e)
+        {
+            // Tapping the player only stops playback; with a rating required, the Stopped event
+            // then opens the rating page.
+            if (isPlaying)
+            {
+                CrossMediaManager.Current.Stop();
+            }
+        }
+
+        protected override void OnDisappearing()
+        {
+            // Playback is stopped when the page leaves. The Stopped status this raises can still
+            // push the rating page.
+            CrossMediaManager.Current.Stop();
+            base.OnDisappearing();
+        }
+
+        void Back(object sender, EventArgs e)
+        {
+            Navigation.PopAsync(true);
+        }
+
+        async void CancelOrder(object sender, EventArgs e)
+        {
+            if (Connectivity.NetworkAccess != NetworkAccess.Internet)
+            {
+                Device.BeginInvokeOnMainThread(() => { DisplayAlert(
+                    TranslationManager.CurrentLanguageData.hetValueByKey("INTERNET_ACCESS"),
+                    TranslationManager.CurrentLanguageData.hetValueByKey("NO_INTERNET_ACCESS"),
+                    TranslationManager.CurrentLanguageData.hetValueByKey("OK")); });
+            }
+            else
+            {
+                var result = await WelnoZaAPI.CancelOrders(_viewModel.Id);
+                SuccessPage page;
+                if (result)
+                {
+                    page = new SuccessPage(PageType.SUCCESS, "CANCEL_ORDER_SUCCESS", "CANCEL_ORDER_SUCCESSFULLY");
+                }
+                else
+                {
+                    page = new SuccessPage(PageType.ERROR, "CANCEL_ORDER_FAIL", "CANCEL_ORDER_FAIL_MESSAGE");
+                }
+                // The pop and push are not awaited, so the result page replaces this one while the
+                // pop animation is still running.
+                Navigation.PopAsync(true);
+                Navigation.PushAsync(page, true);
+            }
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace WelnoZa.ViewModels
+{
+    /// <summary>
+    /// Has no members.
+    /// </summary>
+    class SearchViewModel
+    {
+    }
+}
