@@ -7,6 +7,7 @@ using Plugin.Permissions.Abstractions;
 using WelnoZa.Core;
 using WelnoZa.Infrastructure.Helpers;
 using WelnoZa.Models;
+using TranslationManager = WelnoZa.Core.TranslationManager;
 using WelnoZa.Pages.Stars;
 using WelnoZa.Services;
 using Xamarin.Essentials;

@@ -4,7 +4,6 @@ using WelnoZa.CustomElements;
 using WelnoZa.Pages.Stars;
 using WelnoZa.Pages.WelcomeCarousel;
 using Xamarin.Forms;
-using Rg.Plugins.Popup.Extensions;
 
 namespace WelnoZa
 {

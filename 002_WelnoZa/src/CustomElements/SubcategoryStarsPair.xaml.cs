@@ -12,7 +12,6 @@ using FFImageLoading.Forms;
 using Plugin.MediaManager;
 using Plugin.MediaManager.Forms;
 
-using Rg.Plugins.Popup.Services;
 
 namespace WelnoZa.CustomElements
 {

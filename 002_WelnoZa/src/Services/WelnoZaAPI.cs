@@ -13,7 +13,7 @@ using System.Net.Http.Headers;
 using WelnoZa.Infrastructure.Helpers;
 using Xamarin.Essentials;
 using FFImageLoading.Forms;
-using WelnoZa.Models.User;
+using static WelnoZa.Models.User;
 
 namespace WelnoZa.Services
 {
@@ -26,9 +26,10 @@ namespace WelnoZa.Services
     public static class WelnoZaAPI
     {
         /// <summary>
-        /// Base address for every request; the relative paths below are resolved against it.
+        /// Base address for every request; the relative paths below are resolved against it. The
+        /// WELNOZA_API_URL environment variable, when set, takes the named address's place.
         /// </summary>
-        public const string WelnoZaApiUrl = "https://celebrity-videos.example";
+        public static string WelnoZaApiUrl => Environment.GetEnvironmentVariable("WELNOZA_API_URL") ?? "https://celebrity-videos.example";
         static WelnoZaAPI ()
         {
 
@@ -1560,7 +1561,7 @@ namespace WelnoZa.Services
         /// Uses the mobile-app help endpoint with no Authorization header, so it works before
         /// login. The view model is serialized directly as the body.
         /// </summary>
-        public static async Task<bool> ContactUsV2(ContactUsViewModel dto)
+        public static async Task<bool> ContactUsV2(DTOs.ContactUsViewModel dto)
         {
             try
             {

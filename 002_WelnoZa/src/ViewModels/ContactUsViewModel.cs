@@ -1,5 +1,3 @@
-using Rg.Plugins.Popup.Extensions;
-using WelnoZa.CustomElements.Popup;
 using WelnoZa.Infrastructure.Helpers;
 using WelnoZa.Pages.General;
 using WelnoZa.Services;

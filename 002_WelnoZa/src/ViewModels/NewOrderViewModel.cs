@@ -1,7 +1,6 @@
 using Xamarin.Forms;
 using WelnoZa.Services.DTOs;
 using WelnoZa.Core;
-using WelnoZa.Core.MVVM;
 using WelnoZa.Infrastructure.Helpers;
 
 namespace WelnoZa.ViewModels

@@ -1,5 +1,4 @@
 using WelnoZa.Services.DTOs;
-using WelnoZa.Services.DTOs.Response;
 using Xamarin.Forms;
 
 namespace WelnoZa.ViewModels {

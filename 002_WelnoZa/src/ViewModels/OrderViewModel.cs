@@ -4,13 +4,9 @@ using Xamarin.Forms;
 
 using WelnoZa.Pages;
 using WelnoZa.Services.DTOs;
-using WelnoZa.Services.DTOs.Response;
 
-using WelnoZa.Services.Data;
 using WelnoZa.Services;
-using WelnoZa.Core.Services;
 
-using MediaManager;
 using WelnoZa.Core;
 
 namespace WelnoZa.ViewModels {

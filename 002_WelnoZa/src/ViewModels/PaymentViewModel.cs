@@ -1,6 +1,4 @@
 using Plugin.Settings;
-using Rg.Plugins.Popup.Extensions;
-using Rg.Plugins.Popup.Services;
 using WelnoZa.Core;
 using WelnoZa.Services;
 using WelnoZa.Services.DTOs;

@@ -1,6 +1,4 @@
 using System;
-using Rg.Plugins.Popup.Services;
-using WelnoZa.Infrastructure.Dialogs;
 using Xamarin.Forms;
 
 namespace WelnoZa.Infrastructure.Helpers
@@ -10,7 +8,6 @@ namespace WelnoZa.Infrastructure.Helpers
     /// </summary>
     public static class UserDialogsHelper
     {
-        static LoaderDialog loaderPage;
 
         public static INavigation _navigation { get; set; }
 

@@ -2,6 +2,7 @@ using WelnoZa.Core;
 using WelnoZa.CustomElements;
 using WelnoZa.Infrastructure.Behaviors;
 using WelnoZa.Models;
+using TranslationManager = WelnoZa.Core.TranslationManager;
 using WelnoZa.Pages.General;
 using WelnoZa.Services;
 using WelnoZa.ViewModels.Account;

@@ -5,6 +5,7 @@ using Plugin.Media.Abstractions;
 using WelnoZa.Core;
 using WelnoZa.CustomElements;
 using WelnoZa.Models;
+using TranslationManager = WelnoZa.Core.TranslationManager;
 using WelnoZa.Pages.General;
 using WelnoZa.Services;
 using WelnoZa.ViewModels.Account;

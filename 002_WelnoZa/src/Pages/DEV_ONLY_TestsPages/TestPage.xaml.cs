@@ -1,13 +1,6 @@
-using WelnoZa.Core.Media;
 using WelnoZa.CustomElements;
-using WelnoZa.CustomElements.Cells;
-using WelnoZa.Helpers;
 using WelnoZa.Models;
-using WelnoZa.Pages.ActivationPages;
 using WelnoZa.Pages.General;
-using WelnoZa.Pages.Tabs;
-using WelnoZa.Pages.Templates;
-using WelnoZa.Resources;
 using WelnoZa.Services;
 using System;
 using System.Threading.Tasks;
@@ -16,11 +9,8 @@ using CarouselView.FormsPlugin.Abstractions;
 using Plugin.Media;
 
 using static WelnoZa.Core.TranslationManager;
-using WelnoZa.Core.StateHandling;
-using WelnoZa.Helpers.Exceptions;
 using DLToolkit.Forms.Controls;
 using Xamarin.Essentials;
-using WelnoZa.Pages.ActivationPages.ScanCodePage.Templates;
 using Xamarin.Forms.Xaml;
 
 namespace WelnoZa.Pages.DEV_ONLY_TestsPages

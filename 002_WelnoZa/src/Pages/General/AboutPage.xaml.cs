@@ -4,6 +4,7 @@ using Xamarin.Forms.Xaml;
 using WelnoZa.Core;
 using WelnoZa.Infrastructure.Behaviors;
 using WelnoZa.Models;
+using TranslationManager = WelnoZa.Core.TranslationManager;
 
 namespace WelnoZa.Pages.General
 {

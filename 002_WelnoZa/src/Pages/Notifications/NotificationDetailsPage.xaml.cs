@@ -1,6 +1,5 @@
 using WelnoZa.Core;
 using WelnoZa.Infrastructure;
-using WelnoZa.Services.API;
 using WelnoZa.ViewModels;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;

@@ -5,6 +5,7 @@ using System.Linq;
 using WelnoZa.Core;
 using WelnoZa.CustomElements;
 using WelnoZa.Models;
+using TranslationManager = WelnoZa.Core.TranslationManager;
 using WelnoZa.Services;
 using WelnoZa.ViewModels;
 using Xamarin.Essentials;

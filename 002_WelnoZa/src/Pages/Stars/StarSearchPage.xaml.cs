@@ -3,7 +3,6 @@ using DLToolkit.Forms.Controls;
 using FFImageLoading.Forms;
 using FFImageLoading.Transformations;
 using WelnoZa.CustomElements;
-using WelnoZa.Pages.Popups;
 using WelnoZa.ViewModels;
 using System;
 using System.Collections.Generic;

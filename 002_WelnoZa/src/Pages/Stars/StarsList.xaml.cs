@@ -1,12 +1,11 @@
 using FFImageLoading.Forms;
-using WelnoZa.Controls.Others;
 using WelnoZa.Core;
 using WelnoZa.CustomElements;
 using WelnoZa.Models;
+using TranslationManager = WelnoZa.Core.TranslationManager;
 using WelnoZa.Pages.General;
 using WelnoZa.Services;
 using WelnoZa.Services.DTOs;
-using WelnoZa.Utils;
 using WelnoZa.ViewModels;
 using System;
 using System.Collections.Generic;

@@ -11,6 +11,7 @@ using DLToolkit.Forms.Controls;
 using WelnoZa.ViewModels;
 using WelnoZa.Core;
 using WelnoZa.Models;
+using TranslationManager = WelnoZa.Core.TranslationManager;
 using WelnoZa.Services;
 using Xamarin.Essentials;
 using WelnoZa.Pages;

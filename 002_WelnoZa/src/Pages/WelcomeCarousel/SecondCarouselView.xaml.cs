@@ -1,7 +1,5 @@
 using System;
 using WelnoZa.Core;
-using WelnoZa.Data.Entities;
-using WelnoZa.Data.Repositories.LanguageService;
 using WelnoZa.Infrastructure.Behaviors;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;

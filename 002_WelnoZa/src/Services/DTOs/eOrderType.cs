@@ -6,6 +6,8 @@ namespace WelnoZa.Services.DTOs
     /// </summary>
     public enum eOrderType
     {
+        None = 0,
+
         VIDEO = 1,
 
         EVENTS = 2,

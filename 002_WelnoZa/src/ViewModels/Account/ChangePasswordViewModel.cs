@@ -4,8 +4,6 @@ using WelnoZa.Services.DTOs;
 using System;
 using Xamarin.Forms;
 using Plugin.Settings;
-using Rg.Plugins.Popup.Services;
-using Rg.Plugins.Popup.Extensions;
 
 namespace WelnoZa.ViewModels.Account
 {
