@@ -11,6 +11,7 @@ using Xamarin.Forms;
 using System.Net;
 using System.IO;
 
+[assembly: Xamarin.Forms.Dependency(typeof(WelnoZa.Droid.Core.FileDownloader_Droid))]
 namespace WelnoZa.Droid.Core
 {
     /// <summary>

@@ -12,6 +12,7 @@ using WelnoZa;
 using Android.Net;
 using Java.IO;
 
+[assembly: Xamarin.Forms.Dependency(typeof(WelnoZa.Droid.Core.FileManager_Droid))]
 namespace WelnoZa.Droid.Core
 {
     /// <summary>

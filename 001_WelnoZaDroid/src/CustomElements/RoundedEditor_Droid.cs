@@ -3,7 +3,7 @@ using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 using WelnoZa.CustomElements;
 
-[assembly: ExportRenderer(typeof(RoundedEditor), typeof(RoundedEditor_Droid))]
+[assembly: ExportRenderer(typeof(RoundedEditor), typeof(WelnoZa.Droid.CustomElements.RoundedEditor_Droid))]
 namespace WelnoZa.Droid.CustomElements
 {
     /// <summary>

@@ -6,7 +6,7 @@ using WelnoZa.Infrastructure.Helpers;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 
-[assembly: ExportRenderer(typeof(SDSimpleIndicator), typeof(SDSimpleIndicator_Droid))]
+[assembly: ExportRenderer(typeof(SDSimpleIndicator), typeof(WelnoZa.Droid.CustomElements.SDSimpleIndicator_Droid))]
 namespace WelnoZa.Droid.CustomElements
 {
     /// <summary>
@@ -45,7 +45,7 @@ namespace WelnoZa.Droid.CustomElements
         public override void Draw(Canvas canvas)
         {
             var shape = Element as SDSimpleIndicator;
-            var temp = new Rect();
+            var temp = new Android.Graphics.Rect();
             var paint = new Paint()
             {
                 Color = ColorsHelper.Blue59.ToAndroid(),

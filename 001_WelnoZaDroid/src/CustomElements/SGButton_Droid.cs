@@ -12,7 +12,7 @@ using WelnoZa.CustomElements;
 
 // Always use the render attribute to let
 // Xamarin.forms know that this is your custom view
-[assembly: ExportRenderer(typeof(SGButton), typeof(SGButton_Droid))]
+[assembly: ExportRenderer(typeof(SGButton), typeof(WelnoZa.Droid.CustomElements.SGButton_Droid))]
 namespace WelnoZa.Droid.CustomElements
 {
     /// <summary>

@@ -11,7 +11,7 @@ using Xamarin.Forms.Platform.Android;
 using WelnoZa.CustomElements;
 using R = Android.Resource;
 
-[assembly: ExportRenderer(typeof(SGEntry), typeof(SGEntry_Droid))]
+[assembly: ExportRenderer(typeof(SGEntry), typeof(WelnoZa.Droid.CustomElements.SGEntry_Droid))]
 namespace WelnoZa.Droid.CustomElements
 {
     /// <summary>

@@ -8,6 +8,7 @@ using Xamarin.Forms.Platform.Android;
 using Android.Graphics;
 using Android.Graphics.Drawables;
 
+[assembly: Xamarin.Forms.ExportRenderer(typeof(SGFrame), typeof(WelnoZa.Droid.CustomElements.SGFrame_Droid))]
 namespace WelnoZa.Droid.CustomElements
 {
     /// <summary>

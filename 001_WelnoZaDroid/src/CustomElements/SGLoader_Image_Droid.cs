@@ -4,6 +4,7 @@ using Android.Runtime;
 using Xamarin.Forms.Platform.Android;
 using WelnoZa.CustomElements;
 
+[assembly: Xamarin.Forms.ExportRenderer(typeof(SGLoader_Image), typeof(WelnoZa.Droid.CustomElements.SGLoader_Image_Droid))]
 namespace WelnoZa.Droid.CustomElements
 {
     /// <summary>

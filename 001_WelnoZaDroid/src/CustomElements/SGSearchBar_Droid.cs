@@ -8,6 +8,7 @@ using WelnoZa.CustomElements;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 
+[assembly: ExportRenderer(typeof(SGSearchBar), typeof(WelnoZa.Droid.CustomElements.SGSearchBar_Droid))]
 namespace WelnoZa.Droid.CustomElements
 {
     public class SGSearchBar_Droid : SearchBarRenderer
@@ -32,14 +33,14 @@ namespace WelnoZa.Droid.CustomElements
                 // The platform's own search icon is found by resource name, replaced with a back
                 // arrow and wired to pop the navigation stack.
                 int btnMagId = Context.Resources.GetIdentifier("android:id/search_mag_icon", null, null);
-                View mag_icon = searchView.FindViewById(btnMagId);
+                Android.Views.View mag_icon = searchView.FindViewById(btnMagId);
                 ((ImageView)mag_icon).SetImageResource(Resource.Drawable.back_icon);
                 mag_icon.Click += BackClicked;
 
 
 
                 int btnId = Context.Resources.GetIdentifier("android:id/search_close_btn", null, null);
-                View v = searchView.FindViewById(btnId);
+                Android.Views.View v = searchView.FindViewById(btnId);
                 ((ImageView)v).SetImageResource(Resource.Drawable.close_icon);
 
                 // A transparent plate lets the #2f2f37 background show behind the text field.

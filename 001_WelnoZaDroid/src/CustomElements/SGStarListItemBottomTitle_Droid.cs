@@ -8,6 +8,7 @@ using Android.Graphics.Drawables;
 using Android.Runtime;
 using Xamarin.Forms;
 
+[assembly: ExportRenderer(typeof(SGGradientStacklayout), typeof(WelnoZa.Droid.CustomElements.SGStarListItemBottomTitle_Droid))]
 namespace WelnoZa.Droid.CustomElements
 {
     /// <summary>

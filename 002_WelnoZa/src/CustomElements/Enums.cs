@@ -39,7 +39,8 @@ namespace WelnoZa.CustomElements
         /// </summary>
         ACTIVE = 1,
         CANCEL = 2,
-        GENERIC = 3
+        GENERIC = 3,
+        Empty = 4
         
     }
 }

@@ -12,6 +12,10 @@ namespace WelnoZa.Infrastructure.Interfaces
 
         public byte[] Data { get; set; }
 
+        public DownloadEventArgs(bool fileSaved) : this(fileSaved, null)
+        {
+        }
+
         public DownloadEventArgs(bool fileSaved, byte[] data)
         {
             FileSaved = fileSaved;
