@@ -61,7 +61,6 @@ namespace WelnoZa.Pages.Stars
                         starVideo.IsVisible = false;
                         starProfilePhoto.IsVisible = true;
                         playicon.IsVisible = true;
-                        playicon.IsVisible = false;
                         break;
                     }
                 // Loading and Buffering are treated like Playing, so the photo is already gone
