@@ -106,6 +106,11 @@ namespace Xamarin.Forms.Platform.Android
                 p.IsPlatformEnabled = true;
                 p.PropertyChanged -= OnContainerChanged;
                 p.PropertyChanged += OnContainerChanged;
+                if (p is INavigationPageController navigation)
+                {
+                    navigation.PopRequested -= OnPopRequested;
+                    navigation.PopRequested += OnPopRequested;
+                }
             }
             // Appearing goes down from the root to its current page; a page that has appeared does not again.
             root?.SendAppearing();
@@ -123,6 +128,15 @@ namespace Xamarin.Forms.Platform.Android
             {
                 Changed();
             }
+        }
+
+        // As the Android renderer does, a pop finishes on a later turn of the UI thread (after its animation), so the
+        // popped page still has its navigation until then.
+        static void OnPopRequested(object sender, Internals.NavigationRequestedEventArgs e)
+        {
+            var done = new System.Threading.Tasks.TaskCompletionSource<bool>();
+            new Handler(Looper.MainLooper).Post(() => done.SetResult(true));
+            e.Task = done.Task;
         }
 
         static void Print(Page page)
