@@ -27,8 +27,8 @@ namespace WelnoZaServer
                     {
                         return Api.Fail(StatusCodes.Status200OK, ErrorCode.Conflict, "An account with this e-mail already exists.", 0);
                     }
-                    string country = string.IsNullOrEmpty(dto.Country) ? store.Settings.DefaultCountry : dto.Country;
-                    if (!store.Settings.Countries["en"].ContainsKey(country))
+                    string country = dto.Country;
+                    if (!string.IsNullOrEmpty(country) && !store.Settings.Countries["en"].ContainsKey(country))
                     {
                         return Api.Fail(StatusCodes.Status200OK, ErrorCode.InvalidData, "Unknown country.", 0);
                     }
@@ -140,11 +140,7 @@ namespace WelnoZaServer
                     {
                         account.Currency = dto.CurrentCurrency;
                     }
-                    // The app sends DateTime.MinValue when the birthday was not touched.
-                    if (dto.Birthday != DateTime.MinValue)
-                    {
-                        account.Birthday = dto.Birthday;
-                    }
+                    account.Birthday = dto.Birthday;
                     if (photo != null)
                     {
                         account.Photo = photo;

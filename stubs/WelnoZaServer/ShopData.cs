@@ -13,9 +13,8 @@ namespace WelnoZaServer
         public int MaximumRating { get; set; }
         public int PreviewStarsCount { get; set; }
         /// <summary>
-        /// Country key and currency id given to an account registered without them.
+        /// Currency id given to a newly registered account (registration sends none).
         /// </summary>
-        public string DefaultCountry { get; set; }
         public string DefaultCurrency { get; set; }
         public List<LanguageRecord> Languages { get; set; }
         public Dictionary<string, Dictionary<string, string>> Translations { get; set; }
