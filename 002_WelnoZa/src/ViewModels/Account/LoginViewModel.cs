@@ -104,7 +104,7 @@ namespace WelnoZa.ViewModels.Account
             }
             else if (!(Password.Length > 7 && Password.Length < 13))
             {
-                PasswordValidationErrorText = TranslationManager.CurrentLanguageData.hetValueByKey(string.Format("VALIDATION_ERROR_LENGHT_INVALID", 7, 12));
+                PasswordValidationErrorText = string.Format(TranslationManager.CurrentLanguageData.hetValueByKey("VALIDATION_ERROR_LENGHT_INVALID"), 7, 12);
                 result = false;
             }
 
