@@ -183,7 +183,8 @@ namespace WelnoZa.Models
         }
 
         /// <summary>
-        /// Order matters: the token is cleared before IsLoggedIn is forced false, and the saved
+        /// Order matters: the token is cleared before IsLoggedIn is forced false, PhotoUrl is
+        /// raised once signed out so the avatar turns to the signed-out image, and the saved
         /// credentials are wiped last.
         /// </summary>
         public void Logout()
@@ -191,9 +192,9 @@ namespace WelnoZa.Models
             FirstName = "";
             LastName = "";
             Email = "";
-            PhotoUrl = "";
             AuthorizationToken = "";
             IsLoggedIn = false;
+            PhotoUrl = "";
             SettingsManager.UserName = string.Empty;
             SettingsManager.Password = string.Empty;
         }
