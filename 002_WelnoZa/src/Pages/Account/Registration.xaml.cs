@@ -29,6 +29,9 @@ namespace WelnoZa.Pages.Account
             NavigationPage.SetHasNavigationBar(this, true);
 
             BindingContext = viewModel = new RegistrationViewModel();
+            // The picker chose its first country before ChangeCountry was attached; refreshing it
+            // hands that shown country to the view model.
+            countryPicker.Refresh(false);
 		}
 
         async void Handle_Clicked(object sender, EventArgs e)
