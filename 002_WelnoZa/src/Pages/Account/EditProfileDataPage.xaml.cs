@@ -61,6 +61,9 @@ namespace WelnoZa.Pages.Account
             vm.FirstName = User.CurrentUser.FirstName;
             vm.PhotoUrl = User.CurrentUser.PhotoUrl;
             vm.Birthday = User.CurrentUser.BirthdayString;
+            // The date picker starts at the user's birthday; its DateSelected fills vm.BirthdayDate,
+            // which Save sends.
+            birthdayPicker.Date = User.CurrentUser.Birthday;
 
             String countryName = WelnoZaApplication.Settings.Countries[TranslationManager.CurrentLanguageData.CurrentlanguageCode][User.CurrentUser.Country];
             countryPicker.rifghtLabel.Text = countryName;
