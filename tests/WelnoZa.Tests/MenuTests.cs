@@ -1,4 +1,6 @@
+using System.Collections.Generic;
 using System.Linq;
+using Microsoft.Extensions.DependencyInjection;
 using WelnoZa.CustomElements;
 using WelnoZa.Models;
 using WelnoZa.Pages.Account;
@@ -11,6 +13,7 @@ using WelnoZa.Pages.Stars;
 using WelnoZa.Services;
 using WelnoZa.ViewModels;
 using Xamarin.Forms;
+using WelnoZaServer;
 using Xunit;
 using TranslationManager = WelnoZa.Core.TranslationManager;
 
@@ -114,6 +117,85 @@ namespace WelnoZa.Tests
             Assert.Contains(Tr("LoginReason"), Ui.Run(() => Ui.Texts(home)));
             Ui.Tap(Ui.Run(() => Ui.All(home).OfType<StackLayout>().First(v => v.GestureRecognizers.Any())));
             Ui.WaitForPage<StarsList>();
+        }
+
+        /// <summary>
+        /// The requests the server has stored from the contact form.
+        /// </summary>
+        List<ContactRecord> ContactRequests()
+        {
+            var store = _app.Server.Services.GetRequiredService<ShopStore>();
+            lock (store.Gate)
+            {
+                return store.ContactRequests.ToList();
+            }
+        }
+
+        [Fact]
+        public void ContactUsChecksTheFormAndSendsThePickedSubject()
+        {
+            OpenHome(false);
+            var page = OpenRow<ContactUsPage>("ContactUs");
+            var before = ContactRequests().Count;
+            var name = Ui.Run(() => Ui.Named<SGEntry>("contactNameEntry"));
+            var email = Ui.Run(() => Ui.Named<SGEntry>("contactEmailEntry"));
+            var message = Ui.Run(() => Ui.All(page).OfType<RoundedEditor>().Single());
+            var send = Ui.Run(() => Ui.WithText<SGButton>(Tr("SendMessage")));
+            var texts = Ui.Run(() => Ui.Texts(page));
+            Assert.Contains(Tr("ContactName"), texts);
+            Assert.Contains(Tr("CONTACT_US_SUBJECT"), texts);
+            Assert.Contains(Tr("CONTACT_US_QUESTION"), texts);
+
+            Ui.Type(name, "Ann Guest");
+            Ui.Type(email, "ann-at-example.org");
+            Ui.Tap(send);
+            Assert.Equal(Tr("VALIDATION_ERROR_INCORRECT_DATA"), Ui.Run(() => email.ErrorText));
+            Assert.Equal(Tr("VALIDATION_ERROR_EMPTY_FILED"), Ui.Run(() => message.ErrorText));
+            Assert.Same(page, Ui.Run(() => Ui.Page));
+            Assert.Equal(before, ContactRequests().Count);
+
+            Ui.Type(email, "ann@example.org");
+            Ui.Run(() => message.Text = "Please bring a juggler.");
+            Ui.Run(() => Ui.All(page).OfType<Picker>().Single().SelectedIndex = 1);
+            Assert.Contains(Tr("CONTACT_US_STAR_REQUEST"), Ui.Run(() => Ui.Texts(page)));
+            Ui.Tap(send);
+            var result = Ui.WaitForPage<SuccessPage>();
+            Assert.Contains(Tr("CONTACT_US_SUCCESS"), Ui.Run(() => Ui.Texts(result)));
+            var sent = ContactRequests().Last();
+            Assert.Equal(("Ann Guest", "ann@example.org", 2, "Please bring a juggler."), (sent.ContactName, sent.Email, sent.RequestType, sent.Message));
+        }
+
+        [Fact]
+        public void ContactUsSendsTheSignedInAccountAndTheShownSubjectAndOkOnTheResultGoesBack()
+        {
+            OpenHome(true);
+            var page = OpenRow<ContactUsPage>("ContactUs");
+            Assert.False(Ui.Run(() => Ui.Named<SGEntry>("contactEmailEntry").IsVisible));
+            Assert.DoesNotContain(Tr("ContactName"), Ui.Run(() => Ui.Texts(page)));
+
+            Ui.Run(() => Ui.All(page).OfType<RoundedEditor>().Single().Text = "Where is my video?");
+            Ui.Tap(Ui.Run(() => Ui.WithText<SGButton>(Tr("SendMessage"))));
+            var result = Ui.WaitForPage<SuccessPage>();
+            var sent = ContactRequests().Last();
+            Assert.Equal((Ui.Run(() => User.CurrentUser.FullName), AppFixture.Email, 1, "Where is my video?"), (sent.ContactName, sent.Email, sent.RequestType, sent.Message));
+
+            Ui.Tap(Ui.Run(() => Ui.WithText<SGButton>(Tr("OK"))));
+            Ui.WaitForPage<HomePage>();
+        }
+
+        [Fact]
+        public void AboutAndTermsShowTheirLinksAndGoBack()
+        {
+            OpenHome(false);
+            var settings = WelnoZaApplication.Settings;
+            var about = OpenRow<AboutPage>("About");
+            var language = Ui.Run(() => TranslationManager.CurrentLanguageData.CurrentlanguageCode);
+            Assert.Equal(settings.AboutLink + "?lang=" + language, Ui.Run(() => ((UrlWebViewSource)Ui.All(about).OfType<WebView>().Single().Source).Url));
+            TapTitleBack<HomePage>(about);
+
+            var terms = OpenRow<TermsOfUsePage>("TermsOfUse");
+            Assert.Equal(settings.TermsOfConditionLink, Ui.Run(() => ((UrlWebViewSource)Ui.All(terms).OfType<WebView>().Single().Source).Url));
+            TapTitleBack<HomePage>(terms);
         }
     }
 }

@@ -64,13 +64,15 @@ namespace WelnoZa.ViewModels
 
 
         /// <summary>
-        /// Subject is an int index defaulting to 0 and is not checked by Validate.
+        /// Subject is the key of the picked subject and is not checked by Validate. It starts at 1,
+        /// the question the picker shows first, since that first choice is made before the page
+        /// listens to the picker.
         /// </summary>
         public static BindableProperty SubjectProperty = BindableProperty.Create(
             propertyName: "Subject",
             returnType: typeof(int),
             declaringType: typeof(ContactUsViewModel),
-            defaultValue: default(int),
+            defaultValue: 1,
             defaultBindingMode: BindingMode.TwoWay,
             propertyChanged: SubjectPropertyChanged);
 

@@ -66,7 +66,7 @@ namespace WelnoZa.Pages.ContactUs
                 if (await Services.WelnoZaAPI.ContactUsV2(new Services.DTOs.ContactUsViewModel()
                 {
                     Message = _viewModel.Message,
-                    RequestType = 1,
+                    RequestType = _viewModel.Subject,
                     ContactName = _viewModel.ContactName,
                     Email = _viewModel.Email
                 }))
