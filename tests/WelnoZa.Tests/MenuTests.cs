@@ -12,8 +12,8 @@ using WelnoZa.Pages.Orders;
 using WelnoZa.Pages.Stars;
 using WelnoZa.Services;
 using WelnoZa.ViewModels;
-using Xamarin.Forms;
 using WelnoZaServer;
+using Xamarin.Forms;
 using Xunit;
 using TranslationManager = WelnoZa.Core.TranslationManager;
 
@@ -38,22 +38,29 @@ namespace WelnoZa.Tests
         }
 
         /// <summary>
+        /// Goes back to the stars list; on the first start the welcome carousel comes first, and its button leads on.
+        /// </summary>
+        static StarsList Stars()
+        {
+            Ui.Home();
+            while (Ui.Run(() => Ui.Page) is MainPage)
+            {
+                Ui.Tap(Ui.Run(() => Ui.Named<SGButton>("nextBTN")));
+            }
+            return Ui.WaitForPage<StarsList>();
+        }
+
+        /// <summary>
         /// From the stars list, as signed in or out, taps the profile icon and waits for the home menu.
         /// </summary>
         static HomePage OpenHome(bool signedIn)
         {
-            Ui.Home();
             Ui.Run(() => User.CurrentUser.Logout());
             if (signedIn)
             {
                 Assert.True(Ui.Run(() => WelnoZaAPI.Login(AppFixture.Email, AppFixture.Password, "")).Result);
             }
-            // On the first start the welcome carousel comes first: its button leads on to the stars.
-            while (Ui.Run(() => Ui.Page) is MainPage)
-            {
-                Ui.Tap(Ui.Run(() => Ui.Named<SGButton>("nextBTN")));
-            }
-            var stars = Ui.WaitForPage<StarsList>();
+            var stars = Stars();
             Ui.Tap(Ui.Run(() => Ui.All(stars).OfType<Image>().Single(i => (i.Source as FileImageSource)?.File == "profileIcon")));
             return Ui.WaitForPage<HomePage>();
         }
@@ -196,6 +203,87 @@ namespace WelnoZa.Tests
             var terms = OpenRow<TermsOfUsePage>("TermsOfUse");
             Assert.Equal(settings.TermsOfConditionLink, Ui.Run(() => ((UrlWebViewSource)Ui.All(terms).OfType<WebView>().Single().Source).Url));
             TapTitleBack<HomePage>(terms);
+
+            // The registration form's terms line opens the same page.
+            Ui.Tap(Ui.Run(() => Ui.Named<SGButton>("loginBtn")));
+            Ui.WaitForPage<LoginPage>();
+            Ui.Tap(Ui.Run(() => Ui.WithText<SGButton>(Tr("Registration"))));
+            var registration = Ui.WaitForPage<Registration>();
+            Ui.Tap(Ui.Run(() => Ui.All(registration).OfType<Label>().Single(l => l.GestureRecognizers.Any())));
+            TapTitleBack<Registration>(Ui.WaitForPage<TermsOfUsePage>());
+
+            // And so does a star's page.
+            var stars = Stars();
+            Ui.WaitFor(() => Ui.All(stars).OfType<SGStarListItem>().Any());
+            Ui.Tap(Ui.Run(() => Ui.All(stars).OfType<SGStarListItem>().First()));
+            var star = Ui.WaitForPage<StarsProfilePage>();
+            Ui.Tap(Ui.Run(() => Ui.All(star).OfType<Label>().Single(l => l.GestureRecognizers.Any())));
+            Ui.WaitForPage<TermsOfUsePage>();
+        }
+
+        [Fact]
+        public void PaymentFormMasksTheCardAndEnablesPayOnceTheFormIsFilled()
+        {
+            Stars();
+            var page = new PaymentForm(150, "$");
+            Ui.Run(() => Ui.Navigation.PushAsync(page));
+            Ui.WaitForPage<PaymentForm>();
+            Assert.Equal("$150", Ui.Run(() => Ui.Named<Label>("price", page).Text));
+            Assert.Contains(Tr("PayWithCard"), Ui.Run(() => Ui.Texts(page)));
+            var pay = Ui.Run(() => Ui.WithText<SGButton>(Tr("Pay")));
+            var number = Ui.Run(() => Ui.Named<SGEntry>("cardNumber"));
+            var postalCode = Ui.Run(() => Ui.Named<SGEntry>("postalCode"));
+
+            Ui.Type(Ui.Run(() => Ui.Named<SGEntry>("cardHolder")), "Ann Lee");
+            Ui.Type(number, "4111-1111 111");
+            Assert.Equal("4111 1111 111", Ui.Run(() => number.Text));
+            Assert.False(Ui.Run(() => pay.IsEnabled));
+            Ui.Type(Ui.Run(() => Ui.Named<SGEntry>("expDate")), "12/2026");
+            Assert.Equal("12/20", Ui.Run(() => Ui.Named<SGEntry>("expDate").Text));
+            Ui.Type(Ui.Run(() => Ui.Named<SGEntry>("cvc")), "12345");
+            Assert.Equal("123", Ui.Run(() => Ui.Named<SGEntry>("cvc").Text));
+            Ui.Type(postalCode, "10115");
+            Ui.Type(number, "41111111111111112222");
+            Assert.Equal("4111 1111 1111 1111", Ui.Run(() => number.Text));
+            Assert.Equal("visa", Ui.Run(() => ((PaymentViewModel)page.BindingContext).CardIcon));
+            Assert.True(Ui.Run(() => pay.IsEnabled));
+            Ui.Type(postalCode, "");
+            Assert.False(Ui.Run(() => pay.IsEnabled));
+
+            Ui.Tap(Ui.Run(() => Ui.All(page).OfType<Label>().Single(l => l.GestureRecognizers.Any())));
+            TapTitleBack<PaymentForm>(Ui.WaitForPage<TermsOfUsePage>());
+            TapTitleBack<StarsList>(page);
+        }
+
+        [Fact]
+        public void PagesNothingOpensShowTheirTexts()
+        {
+            Stars();
+            var pages = new (Page Page, string[] Texts)[]
+            {
+                (new OrderResultPage(), new[] { Tr("PaymentSuccess"), Tr("PaymentSuccessDescription"), Tr("OK") }),
+                (new RateOrderResultPage(), new[] { Tr("RateOrderTnxTitle"), Tr("RateOrderTnxDescription"), Tr("OK") }),
+                (new RegistrationResultPage(), new[] { Tr("RegistrationSuccessTitle"), Tr("RegistrationSuccessDescription"), Tr("Start") }),
+                (new ChangePasswordPageResult(), new[] { Tr("RegistrationSuccessTitle"), Tr("RegistrationSuccessDescription"), Tr("Start") }),
+                (new NotificationDetailsPage(), new string[0]),
+                (new TestPage(), new string[0]),
+            };
+            foreach (var (page, texts) in pages)
+            {
+                Ui.Run(() => Ui.Navigation.PushAsync(page, false));
+                Ui.WaitFor(() => Ui.Page == page);
+                Assert.Equal(texts, Ui.Run(() => Ui.Texts(page)));
+                Ui.Home();
+            }
+            Assert.Single(Ui.Run(() => Ui.All(pages[5].Page).OfType<SGVideoPlayer>()));
+
+            // The contact result page closes itself as a modal page.
+            var contactResult = new ContactUsResultPage();
+            Ui.Run(() => Ui.Navigation.PushModalAsync(contactResult, false));
+            Ui.WaitFor(() => Ui.Page == contactResult);
+            Assert.Equal(new[] { Tr("ContactUsSuccessTitle"), Tr("ContactUsSuccessDescription"), "Ok" }, Ui.Run(() => Ui.Texts(contactResult)));
+            Ui.Tap(Ui.Run(() => Ui.WithText<SGButton>("Ok")));
+            Ui.WaitForPage<StarsList>();
         }
     }
 }
