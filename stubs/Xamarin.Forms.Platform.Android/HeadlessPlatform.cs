@@ -1,6 +1,7 @@
 // Stand-in for the screen of Xamarin.Forms.Platform.Android: instead of drawing, it sends Appearing and
 // Disappearing as pages become current or stop being current, prints each page that becomes current (its title
-// and the texts it shows), and records alerts and action sheets so that they can be answered from code.
+// and the texts it shows), ends a navigation page's pop on a later turn of the UI thread as the device's
+// transition does, and records alerts and action sheets so that they can be answered from code.
 using System;
 using System.Collections.Generic;
 using System.Linq;
