@@ -1,6 +1,7 @@
 // Stand-in for the screen of Xamarin.Forms.Platform.Android: instead of drawing, it sends Appearing and
 // Disappearing as pages become current or stop being current, prints each page that becomes current (its title
-// and the texts it shows), and records alerts and action sheets so that they can be answered from code.
+// and the texts it shows), ends a navigation page's pop on a later turn of the UI thread as the device's
+// transition does, and records alerts and action sheets so that they can be answered from code.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -106,6 +107,11 @@ namespace Xamarin.Forms.Platform.Android
                 p.IsPlatformEnabled = true;
                 p.PropertyChanged -= OnContainerChanged;
                 p.PropertyChanged += OnContainerChanged;
+                if (p is INavigationPageController navigation)
+                {
+                    navigation.PopRequested -= OnPopRequested;
+                    navigation.PopRequested += OnPopRequested;
+                }
             }
             // Appearing goes down from the root to its current page; a page that has appeared does not again.
             root?.SendAppearing();
@@ -123,6 +129,15 @@ namespace Xamarin.Forms.Platform.Android
             {
                 Changed();
             }
+        }
+
+        // As the device's navigation page renderer does, the popped page leaves the stack only once its
+        // transition has ended, on a later turn of the UI thread; until then it still reaches the navigation.
+        static void OnPopRequested(object sender, Internals.NavigationRequestedEventArgs e)
+        {
+            var transition = new System.Threading.Tasks.TaskCompletionSource<bool>();
+            new Handler(Looper.MainLooper).Post(() => transition.SetResult(true));
+            e.Task = transition.Task;
         }
 
         static void Print(Page page)
