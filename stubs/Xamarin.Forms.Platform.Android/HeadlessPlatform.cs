@@ -176,6 +176,12 @@ namespace Xamarin.Forms.Platform.Android
                         Collect(cell is ViewCell viewCell ? viewCell.View : (Element)cell, texts);
                     }
                     break;
+                case TableView table:
+                    foreach (Cell cell in table.Root.SelectMany(section => section))
+                    {
+                        Collect(cell is ViewCell viewCell ? viewCell.View : (Element)cell, texts);
+                    }
+                    break;
                 case TextCell cell:
                     text = cell.Text;
                     break;
