@@ -133,10 +133,16 @@ namespace Xamarin.Forms.Platform.Android
 
         // As the device's navigation page renderer does, the popped page leaves the stack only once its
         // transition has ended, on a later turn of the UI thread; until then it still reaches the navigation.
+        // Its fragment is hidden as the transition starts, so it disappears first, and the transition ends on the
+        // turn after that.
         static void OnPopRequested(object sender, Internals.NavigationRequestedEventArgs e)
         {
             var transition = new System.Threading.Tasks.TaskCompletionSource<bool>();
-            new Handler(Looper.MainLooper).Post(() => transition.SetResult(true));
+            new Handler(Looper.MainLooper).Post(() =>
+            {
+                e.Page.SendDisappearing();
+                new Handler(Looper.MainLooper).Post(() => transition.SetResult(true));
+            });
             e.Task = transition.Task;
         }
 
