@@ -147,12 +147,12 @@ namespace WelnoZa.Pages.Orders
                 {
                     Device.BeginInvokeOnMainThread(() =>
                     {                        
-                        // The share icon is only ever hidden here, never shown, so it stays hidden
-                        // after a first download until the page is rebuilt.
-                        if (string.IsNullOrEmpty(fileManager.OrderVideoExist(_viewModel.Id)))
+                        // The local copy now exists, so the share icon hidden by the constructor is
+                        // shown.
+                        if (!string.IsNullOrEmpty(fileManager.OrderVideoExist(_viewModel.Id)))
                         {
-                            shareIcon.IsVisible = false;
-                            shareIcon.IsEnabled = false;
+                            shareIcon.IsVisible = true;
+                            shareIcon.IsEnabled = true;
                         }
                     });
                     // This call runs on the downloader's callback thread; ShowVideo marshals its
