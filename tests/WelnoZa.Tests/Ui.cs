@@ -96,6 +96,10 @@ namespace WelnoZa.Tests
             {
                 children = list.TemplatedItems.Select(c => c is ViewCell v ? (Element)v.View : c).Concat(children);
             }
+            if (root is TableView table)
+            {
+                children = table.Root.SelectMany(s => s).Select(c => c is ViewCell v ? (Element)v.View : c).Concat(children);
+            }
             foreach (var child in children.ToList())
             {
                 foreach (var element in All(child))
