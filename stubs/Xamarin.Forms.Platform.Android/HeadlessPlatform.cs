@@ -131,13 +131,19 @@ namespace Xamarin.Forms.Platform.Android
             }
         }
 
-        // As the Android renderer does, a pop finishes on a later turn of the UI thread (after its animation), so the
-        // popped page still has its navigation until then.
+        // As the device's navigation page renderer does, the popped page leaves the stack only once its
+        // transition has ended, on a later turn of the UI thread; until then it still reaches the navigation.
+        // Its fragment is hidden as the transition starts, so it disappears first, and the transition ends on the
+        // turn after that.
         static void OnPopRequested(object sender, Internals.NavigationRequestedEventArgs e)
         {
-            var done = new System.Threading.Tasks.TaskCompletionSource<bool>();
-            new Handler(Looper.MainLooper).Post(() => done.SetResult(true));
-            e.Task = done.Task;
+            var transition = new System.Threading.Tasks.TaskCompletionSource<bool>();
+            new Handler(Looper.MainLooper).Post(() =>
+            {
+                e.Page.SendDisappearing();
+                new Handler(Looper.MainLooper).Post(() => transition.SetResult(true));
+            });
+            e.Task = transition.Task;
         }
 
         static void Print(Page page)
@@ -172,6 +178,12 @@ namespace Xamarin.Forms.Platform.Android
                     break;
                 case ListView list:
                     foreach (Cell cell in list.TemplatedItems)
+                    {
+                        Collect(cell is ViewCell viewCell ? viewCell.View : (Element)cell, texts);
+                    }
+                    break;
+                case TableView table:
+                    foreach (Cell cell in table.Root.SelectMany(section => section))
                     {
                         Collect(cell is ViewCell viewCell ? viewCell.View : (Element)cell, texts);
                     }
