@@ -280,29 +280,9 @@ namespace WelnoZa.Tests
             Assert.Contains(_en["Logout"], Ui.Run(() => Ui.Texts()));
         }
 
-        /// <summary>
-        /// Opens HomePage from the star list's profile icon.
-        /// </summary>
-        HomePage OpenHomePage()
-        {
-            Ui.Home();
-            if (!(Ui.Run(() => Ui.Page) is StarsList))
-            {
-                Ui.Run(() =>
-                {
-                    Application.Current.Properties["showCarousel"] = false;
-                    return Application.Current.SavePropertiesAsync();
-                }).Wait();
-                _app.Start();
-            }
-            Ui.WaitForPage<StarsList>();
-            Ui.Tap(Ui.Run(() => Ui.All(Ui.Page).OfType<Image>().First(i => (i.Source as FileImageSource)?.File == "profileIcon")));
-            return Ui.WaitForPage<HomePage>();
-        }
-
         void SignOut()
         {
-            OpenHomePage();
+            _app.OpenHome();
             if (Ui.Run(() => User.CurrentUser.IsLoggedIn))
             {
                 Tap(_en["Logout"]);
@@ -314,7 +294,7 @@ namespace WelnoZa.Tests
         /// </summary>
         void SignIn(string email, string password)
         {
-            OpenHomePage();
+            _app.OpenHome();
             if (Ui.Run(() => User.CurrentUser.IsLoggedIn && User.CurrentUser.Email == email))
             {
                 return;

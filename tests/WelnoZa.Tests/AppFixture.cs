@@ -2,10 +2,13 @@
 // folder, and the app started the way AndroidHost starts it (SplashActivity, then MainActivity).
 using System;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using AndroidHost;
 using Microsoft.AspNetCore.Builder;
+using WelnoZa.Pages.General;
+using WelnoZa.Pages.Stars;
 using WelnoZaServer;
 using Xamarin.Forms;
 using Xunit;
@@ -46,6 +49,42 @@ namespace WelnoZa.Tests
             var before = Application.Current;
             Launcher.Start();
             Ui.WaitFor(() => Application.Current != before && Application.Current.MainPage is NavigationPage);
+        }
+
+        /// <summary>
+        /// Starts the app as a user who has seen the welcome carousel.
+        /// </summary>
+        public void StartPastTheCarousel()
+        {
+            Ui.Run(() =>
+            {
+                Application.Current.Properties["showCarousel"] = false;
+                return Application.Current.SavePropertiesAsync();
+            }).Wait();
+            Start();
+        }
+
+        /// <summary>
+        /// Goes back to the star list; where the welcome carousel shows instead, starts past it.
+        /// </summary>
+        public StarsList Stars()
+        {
+            Ui.Home();
+            if (!(Ui.Run(() => Ui.Page) is StarsList))
+            {
+                StartPastTheCarousel();
+            }
+            return Ui.WaitForPage<StarsList>();
+        }
+
+        /// <summary>
+        /// From the star list, taps the profile icon and waits for the home menu.
+        /// </summary>
+        public HomePage OpenHome()
+        {
+            var stars = Stars();
+            Ui.Tap(Ui.Run(() => Ui.All(stars).OfType<Image>().Single(i => (i.Source as FileImageSource)?.File == "profileIcon")));
+            return Ui.WaitForPage<HomePage>();
         }
 
         public void Dispose()

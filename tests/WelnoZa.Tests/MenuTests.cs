@@ -38,31 +38,16 @@ namespace WelnoZa.Tests
         }
 
         /// <summary>
-        /// Goes back to the stars list; on the first start the welcome carousel comes first, and its button leads on.
-        /// </summary>
-        static StarsList Stars()
-        {
-            Ui.Home();
-            while (Ui.Run(() => Ui.Page) is MainPage)
-            {
-                Ui.Tap(Ui.Run(() => Ui.Named<SGButton>("nextBTN")));
-            }
-            return Ui.WaitForPage<StarsList>();
-        }
-
-        /// <summary>
         /// From the stars list, as signed in or out, taps the profile icon and waits for the home menu.
         /// </summary>
-        static HomePage OpenHome(bool signedIn)
+        HomePage OpenHome(bool signedIn)
         {
             Ui.Run(() => User.CurrentUser.Logout());
             if (signedIn)
             {
                 Assert.True(Ui.Run(() => WelnoZaAPI.Login(AppFixture.Email, AppFixture.Password, "")).Result);
             }
-            var stars = Stars();
-            Ui.Tap(Ui.Run(() => Ui.All(stars).OfType<Image>().Single(i => (i.Source as FileImageSource)?.File == "profileIcon")));
-            return Ui.WaitForPage<HomePage>();
+            return _app.OpenHome();
         }
 
         /// <summary>
@@ -213,7 +198,7 @@ namespace WelnoZa.Tests
             TapTitleBack<Registration>(Ui.WaitForPage<TermsOfUsePage>());
 
             // And so does a star's page.
-            var stars = Stars();
+            var stars = _app.Stars();
             Ui.WaitFor(() => Ui.All(stars).OfType<SGStarListItem>().Any());
             Ui.Tap(Ui.Run(() => Ui.All(stars).OfType<SGStarListItem>().First()));
             var star = Ui.WaitForPage<StarsProfilePage>();
@@ -224,7 +209,7 @@ namespace WelnoZa.Tests
         [Fact]
         public void PaymentFormMasksTheCardAndEnablesPayOnceTheFormIsFilled()
         {
-            Stars();
+            _app.Stars();
             var page = new PaymentForm(150, "$");
             Ui.Run(() => Ui.Navigation.PushAsync(page));
             Ui.WaitForPage<PaymentForm>();
@@ -258,7 +243,7 @@ namespace WelnoZa.Tests
         [Fact]
         public void PagesNothingOpensShowTheirTexts()
         {
-            Stars();
+            _app.Stars();
             var pages = new (Page Page, string[] Texts)[]
             {
                 (new OrderResultPage(), new[] { Tr("PaymentSuccess"), Tr("PaymentSuccessDescription"), Tr("OK") }),

@@ -232,17 +232,7 @@ namespace WelnoZa.Tests
         /// </summary>
         void SignIn()
         {
-            Ui.Home();
-            if (!(Ui.Run(() => Ui.Page) is StarsList))
-            {
-                Ui.Run(() =>
-                {
-                    Application.Current.Properties["showCarousel"] = false;
-                    return Application.Current.SavePropertiesAsync();
-                }).Wait();
-                _app.Start();
-                Ui.WaitForPage<StarsList>();
-            }
+            _app.Stars();
             Assert.True(WelnoZaAPI.Login(AppFixture.Email, AppFixture.Password, "").Result);
         }
 
@@ -252,8 +242,7 @@ namespace WelnoZa.Tests
         MyOrdersListPage OpenMyOrders()
         {
             SignIn();
-            Ui.Tap(Ui.Run(() => Ui.All(Ui.Page).OfType<Image>().First(i => (i.Source as FileImageSource)?.File == "profileIcon")));
-            Ui.WaitForPage<HomePage>();
+            _app.OpenHome();
             Ui.Tap(Ui.Run(() => Ui.WithText<SGFrame>(T("MyOrders"))));
             return Ui.WaitForPage<MyOrdersListPage>();
         }

@@ -42,12 +42,7 @@ namespace WelnoZa.Tests
         /// </summary>
         StarsList OpenStars()
         {
-            Ui.Run(() =>
-            {
-                Application.Current.Properties["showCarousel"] = false;
-                return Application.Current.SavePropertiesAsync();
-            }).Wait();
-            _app.Start();
+            _app.StartPastTheCarousel();
             var page = Ui.WaitForPage<StarsList>();
             var first = _store.Settings.Categories[0].SubCategories.Select(s => s.Id);
             Ui.WaitFor(() => Blocks(page).Select(b => b._subCategoryId).SequenceEqual(first));
