@@ -122,6 +122,7 @@ namespace WelnoZa.Tests
             Assert.DoesNotContain(T("PAY_BTN"), shown);
             Assert.False(Ui.Run(() => Ui.Named<Frame>("videoFrame").IsVisible));
             Ui.Run(() => page.Navigation.PopAsync());
+            Ui.WaitForPage<MyOrdersListPage>();
 
             OpenOrder(unpaid);
             Assert.Contains(T("PAY_BTN"), Ui.Texts());
