@@ -89,7 +89,7 @@ namespace WelnoZa.Tests
             int completed = AddOrder(4, true, null);
             OpenMyOrders();
             Ui.WaitFor(() => ListedOrders().Any(o => o.Id == completed));
-            var shown = Ui.Texts();
+            var shown = Ui.Run(() => Ui.Texts());
             Assert.Contains(shown, t => t.StartsWith("Artem Sokolov" + Environment.NewLine + "200 $" + Environment.NewLine + T("STATUS_COMPLETED")));
             Assert.Contains(shown, t => t.Contains(T("STATUS_WAITING_PAYMENT")));
             Assert.Contains(shown, t => t.Contains(T("STATUS_WAITING_FOR_APPROVAL")));
@@ -114,7 +114,7 @@ namespace WelnoZa.Tests
             OpenMyOrders();
 
             var page = OpenOrder(waiting);
-            var shown = Ui.Texts();
+            var shown = Ui.Run(() => Ui.Texts());
             foreach (string text in new[] { "Artem Sokolov", T("ORDER_TYPE_VIDEO"), "200 $", T("STATUS_WAITING_FOR_APPROVAL"), "Message of order " + waiting, T("CANCEL_ORDER_BTN") })
             {
                 Assert.Contains(text, shown);
@@ -125,8 +125,8 @@ namespace WelnoZa.Tests
             Ui.WaitForPage<MyOrdersListPage>();
 
             OpenOrder(unpaid);
-            Assert.Contains(T("PAY_BTN"), Ui.Texts());
-            Assert.DoesNotContain(T("CANCEL_ORDER_BTN"), Ui.Texts());
+            Assert.Contains(T("PAY_BTN"), Ui.Run(() => Ui.Texts()));
+            Assert.DoesNotContain(T("CANCEL_ORDER_BTN"), Ui.Run(() => Ui.Texts()));
         }
 
         [Fact]
