@@ -117,13 +117,7 @@ namespace Android.OS
         /// <summary>&lt;device folder&gt;/external/&lt;type&gt;.</summary>
         public static Java.IO.File GetExternalStoragePublicDirectory(string type)
         {
-            string device = System.Environment.GetEnvironmentVariable("WELNOZA_DEVICE_DIR");
-            if (string.IsNullOrEmpty(device))
-            {
-                device = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "welnoza-device");
-            }
-            System.IO.Directory.CreateDirectory(device);
-            return new Java.IO.File(System.IO.Path.Combine(device, "external", type));
+            return new Java.IO.File(System.IO.Path.Combine(WelnoZa.Stubs.DeviceFolder.Path, "external", type));
         }
     }
 }

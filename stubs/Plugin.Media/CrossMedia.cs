@@ -13,6 +13,7 @@ using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
 using Plugin.Media.Abstractions;
+using WelnoZa.Stubs;
 
 namespace Plugin.Media
 {
@@ -33,22 +34,9 @@ namespace Plugin.Media
     {
         private static readonly string[] ImageExtensions = { ".jpg", ".jpeg", ".png", ".gif", ".bmp", ".webp" };
 
-        private static string DeviceFolder
-        {
-            get
-            {
-                var dir = Environment.GetEnvironmentVariable("WELNOZA_DEVICE_DIR");
-                if (string.IsNullOrEmpty(dir))
-                {
-                    dir = Path.Combine(Path.GetTempPath(), "welnoza-device");
-                }
-                return dir;
-            }
-        }
+        private static string GalleryFolder => Path.Combine(DeviceFolder.Path, "Pictures");
 
-        private static string GalleryFolder => Path.Combine(DeviceFolder, "Pictures");
-
-        private static string CameraFolder => Path.Combine(DeviceFolder, "Camera");
+        private static string CameraFolder => Path.Combine(DeviceFolder.Path, "Camera");
 
         /// <summary>
         /// Makes sure the gallery and camera folders exist.

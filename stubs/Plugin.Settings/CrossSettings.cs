@@ -3,10 +3,9 @@
 // "welnoza-device" in the temp folder), one "key=value" line each with both parts URI-escaped.
 // The file is read on every call and rewritten on every change. As in the package, storing null
 // removes the key.
-using System;
-using System.Collections.Generic;
 using System.IO;
 using Plugin.Settings.Abstractions;
+using WelnoZa.Stubs;
 
 namespace Plugin.Settings
 {
@@ -27,26 +26,14 @@ namespace Plugin.Settings
     {
         private readonly object gate = new object();
 
-        private static string FilePath
-        {
-            get
-            {
-                var dir = Environment.GetEnvironmentVariable("WELNOZA_DEVICE_DIR");
-                if (string.IsNullOrEmpty(dir))
-                {
-                    dir = Path.Combine(Path.GetTempPath(), "welnoza-device");
-                }
-                Directory.CreateDirectory(dir);
-                return Path.Combine(dir, "Settings.txt");
-            }
-        }
+        private static string FilePath => Path.Combine(DeviceFolder.Path, "Settings.txt");
 
         public string GetValueOrDefault(string key, string defaultValue)
         {
             lock (gate)
             {
                 string value;
-                return Load().TryGetValue(key, out value) ? value : defaultValue;
+                return KeyValueFile.Load(FilePath).TryGetValue(key, out value) ? value : defaultValue;
             }
         }
 
@@ -59,9 +46,9 @@ namespace Plugin.Settings
             }
             lock (gate)
             {
-                var values = Load();
+                var values = KeyValueFile.Load(FilePath);
                 values[key] = value;
-                Save(values);
+                KeyValueFile.Save(FilePath, values);
                 return true;
             }
         }
@@ -70,7 +57,7 @@ namespace Plugin.Settings
         {
             lock (gate)
             {
-                return Load().ContainsKey(key);
+                return KeyValueFile.Load(FilePath).ContainsKey(key);
             }
         }
 
@@ -78,40 +65,12 @@ namespace Plugin.Settings
         {
             lock (gate)
             {
-                var values = Load();
+                var values = KeyValueFile.Load(FilePath);
                 if (values.Remove(key))
                 {
-                    Save(values);
+                    KeyValueFile.Save(FilePath, values);
                 }
             }
-        }
-
-        private static Dictionary<string, string> Load()
-        {
-            var values = new Dictionary<string, string>();
-            if (!File.Exists(FilePath))
-            {
-                return values;
-            }
-            foreach (var line in File.ReadAllLines(FilePath))
-            {
-                int split = line.IndexOf('=');
-                if (split > 0)
-                {
-                    values[Uri.UnescapeDataString(line.Substring(0, split))] = Uri.UnescapeDataString(line.Substring(split + 1));
-                }
-            }
-            return values;
-        }
-
-        private static void Save(Dictionary<string, string> values)
-        {
-            var lines = new List<string>();
-            foreach (var pair in values)
-            {
-                lines.Add(Uri.EscapeDataString(pair.Key) + "=" + Uri.EscapeDataString(pair.Value));
-            }
-            File.WriteAllLines(FilePath, lines);
         }
     }
 }

@@ -2,6 +2,7 @@
 // its activity. Here it makes sure the device folder exists; the activity and bundle are typed
 // object because this assembly does not know the Android types.
 using System.IO;
+using WelnoZa.Stubs;
 
 namespace Xamarin.Essentials
 {

@@ -2,9 +2,9 @@
 // "SecureStorage.txt" in the device folder, one "key=value" line each (both URI-escaped); the file
 // is read on every call and rewritten on every change. Nothing is encrypted.
 using System;
-using System.Collections.Generic;
 using System.IO;
 using System.Threading.Tasks;
+using WelnoZa.Stubs;
 
 namespace Xamarin.Essentials
 {
@@ -26,7 +26,7 @@ namespace Xamarin.Essentials
             lock (Gate)
             {
                 string value;
-                return Task.FromResult(Load().TryGetValue(key, out value) ? value : null);
+                return Task.FromResult(KeyValueFile.Load(FilePath).TryGetValue(key, out value) ? value : null);
             }
         }
 
@@ -42,9 +42,9 @@ namespace Xamarin.Essentials
             }
             lock (Gate)
             {
-                var values = Load();
+                var values = KeyValueFile.Load(FilePath);
                 values[key] = value;
-                Save(values);
+                KeyValueFile.Save(FilePath, values);
             }
             return Task.CompletedTask;
         }
@@ -53,42 +53,14 @@ namespace Xamarin.Essentials
         {
             lock (Gate)
             {
-                var values = Load();
+                var values = KeyValueFile.Load(FilePath);
                 if (!values.Remove(key))
                 {
                     return false;
                 }
-                Save(values);
+                KeyValueFile.Save(FilePath, values);
                 return true;
             }
-        }
-
-        private static Dictionary<string, string> Load()
-        {
-            var values = new Dictionary<string, string>();
-            if (!File.Exists(FilePath))
-            {
-                return values;
-            }
-            foreach (var line in File.ReadAllLines(FilePath))
-            {
-                int split = line.IndexOf('=');
-                if (split > 0)
-                {
-                    values[Uri.UnescapeDataString(line.Substring(0, split))] = Uri.UnescapeDataString(line.Substring(split + 1));
-                }
-            }
-            return values;
-        }
-
-        private static void Save(Dictionary<string, string> values)
-        {
-            var lines = new List<string>();
-            foreach (var pair in values)
-            {
-                lines.Add(Uri.EscapeDataString(pair.Key) + "=" + Uri.EscapeDataString(pair.Value));
-            }
-            File.WriteAllLines(FilePath, lines);
         }
     }
 }

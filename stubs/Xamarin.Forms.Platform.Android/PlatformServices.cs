@@ -92,18 +92,6 @@ namespace Xamarin.Forms.Platform.Android
 
         // Nothing is measured without native views.
         public SizeRequest GetNativeSize(VisualElement view, double widthConstraint, double heightConstraint) => new SizeRequest(Size.Zero);
-
-        /// <summary>The device folder (WELNOZA_DEVICE_DIR), created when missing.</summary>
-        internal static string DeviceFolder()
-        {
-            string folder = System.Environment.GetEnvironmentVariable("WELNOZA_DEVICE_DIR");
-            if (string.IsNullOrEmpty(folder))
-            {
-                folder = Path.Combine(Path.GetTempPath(), "welnoza-device");
-            }
-            Directory.CreateDirectory(folder);
-            return folder;
-        }
     }
 
     // Animation frames, about 60 a second, on the UI thread.
@@ -142,7 +130,7 @@ namespace Xamarin.Forms.Platform.Android
     {
         static readonly DataContractSerializer s_serializer = new DataContractSerializer(typeof(Dictionary<string, object>));
 
-        static string FilePath => Path.Combine(AndroidPlatformServices.DeviceFolder(), "PropertyStore.forms");
+        static string FilePath => Path.Combine(WelnoZa.Stubs.DeviceFolder.Path, "PropertyStore.forms");
 
         public Task<IDictionary<string, object>> DeserializePropertiesAsync()
         {
@@ -175,7 +163,7 @@ namespace Xamarin.Forms.Platform.Android
     // The app's isolated storage: <device folder>/isolated.
     sealed class IsolatedStorage : IIsolatedStorageFile
     {
-        static string Full(string path) => Path.Combine(AndroidPlatformServices.DeviceFolder(), "isolated", path);
+        static string Full(string path) => Path.Combine(WelnoZa.Stubs.DeviceFolder.Path, "isolated", path);
 
         public Task CreateDirectoryAsync(string path) => Task.FromResult(Directory.CreateDirectory(Full(path)));
 
