@@ -33,7 +33,7 @@ namespace WelnoZa
             {
                 Device.BeginInvokeOnMainThread(() =>
                 {
-                    MainPage = new SuccessPage(PageType.ERROR, "NO INTERNET", "please check your connection");
+                    MainPage = new SuccessPage(PageType.ERROR, "INTERNET_ACCESS", "NO_INTERNET_ACCESS");
                 });
                 return;
             }

@@ -1,4 +1,8 @@
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
 using System.Linq;
+using AndroidHost;
 using WelnoZa.Core;
 using WelnoZa.Models;
 using WelnoZa.Pages.Stars;
@@ -67,6 +71,28 @@ namespace WelnoZa.Tests
 
             Ui.WaitFor(() => User.CurrentUser.IsLoggedIn);
             Assert.Equal(AppFixture.Email, Ui.Run(() => User.CurrentUser.Email));
+        }
+
+        [Fact]
+        public void StartWithoutNetworkShowsTheNoConnectionPage()
+        {
+            var start = new ProcessStartInfo("unshare", "-rn dotnet " + typeof(Launcher).Assembly.Location) { RedirectStandardOutput = true };
+            start.Environment["WELNOZA_DEVICE_DIR"] = Path.Combine(_app.DeviceDir, "offline");
+            var shown = new List<string>();
+            using var host = Process.Start(start);
+            host.OutputDataReceived += (sender, line) => { lock (shown) shown.Add(line.Data?.Trim()); };
+            host.BeginOutputReadLine();
+            var english = WelnoZaAPI.GetSettings().Result.LanguageData["en"];
+            var expected = new[] { "=== SuccessPage:", english["INTERNET_ACCESS"], english["NO_INTERNET_ACCESS"], english["OK"] };
+            for (int i = 0; i < 300 && !expected.All(t => { lock (shown) return shown.Contains(t); }); i++)
+            {
+                System.Threading.Thread.Sleep(100);
+            }
+            host.Kill(true);
+            lock (shown)
+            {
+                Assert.Equal(expected, shown.Where(expected.Contains).Take(4));
+            }
         }
 
         [Fact]

@@ -159,6 +159,8 @@ namespace WelnoZa.Core
             this.LanguageData.Add("TAKE_FROM_GALLERY", "Take from Gallery");
             this.LanguageData.Add("TAKE_PHOTO", "Take a photo");
             this.LanguageData.Add("OrderDetails", "Order details");
+            this.LanguageData.Add("INTERNET_ACCESS", "No connection");
+            this.LanguageData.Add("NO_INTERNET_ACCESS", "Please check your internet connection and try again.");
         }
 
         /// <summary>
@@ -172,7 +174,7 @@ namespace WelnoZa.Core
                 if(_instance == null)
                 {
                     _instance = new TranslationManager();
-                    
+                    _instance.Init();
                 }
                 return _instance;
             }
