@@ -185,6 +185,9 @@ namespace WelnoZa.Tests
             WaitForPlayer(MediaPlayerStatus.Stopped);
             System.Threading.Thread.Sleep(300);
             Assert.Same(page, Ui.Run(() => Ui.Page));
+            Ui.WaitFor(() => Ui.Named<View>("videoFrame").IsVisible && !Ui.Named<View>("orderVideoPlayer").IsVisible);
+            Ui.Tap(Ui.Run(() => Ui.Named<Image>("playIcon")));
+            WaitForPlayer(MediaPlayerStatus.Playing);
         }
 
         [Fact]

@@ -197,6 +197,10 @@ namespace WelnoZa.Tests
 
             Ui.Tap(play);
             Ui.WaitFor(() => CrossMediaManager.Current.Status == MediaPlayerStatus.Playing);
+            Ui.Run(() => { CrossMediaManager.Current.Stop(); });
+            Ui.WaitFor(() => play.IsVisible);
+            Ui.Tap(play);
+            Ui.WaitFor(() => CrossMediaManager.Current.Status == MediaPlayerStatus.Playing);
             Ui.Tap(Ui.Run(() => Ui.All(Ui.Named<AbsoluteLayout>("headerBar")).OfType<StackLayout>().First()));
             Ui.WaitForPage<StarsList>();
             Assert.Equal(MediaPlayerStatus.Stopped, CrossMediaManager.Current.Status);

@@ -81,8 +81,6 @@ namespace WelnoZa.Pages.Orders
                             Navigation.PushAsync(ratePage, true);
                         });
                     }
-                    // HideVideo is called on Paused but not on Stopped. After a stop the player
-                    // stays visible until another status arrives.
                     HideVideo();
                     break;
 
@@ -98,6 +96,7 @@ namespace WelnoZa.Pages.Orders
                             Navigation.PushAsync(ratePage, true);
                         });
                     }
+                    HideVideo();
                     break;
 
                 default:

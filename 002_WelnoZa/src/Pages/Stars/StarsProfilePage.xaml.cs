@@ -61,6 +61,7 @@ namespace WelnoZa.Pages.Stars
                         starVideo.IsVisible = false;
                         starProfilePhoto.IsVisible = true;
                         playicon.IsVisible = true;
+                        isVideoPlaying = false;
                         break;
                     }
                 // Loading and Buffering are treated like Playing, so the photo is already gone
