@@ -213,6 +213,22 @@ namespace WelnoZa.Tests
         }
 
         [Fact]
+        public void RatingWithoutTappingAStarStoresTheOneStarThePageShows()
+        {
+            int id = AddOrder(4, true, null);
+            OpenMyOrders();
+            OpenOrder(id);
+            Ui.Tap(Ui.Run(() => Ui.Named<Image>("playIcon")));
+            WaitForPlayer(MediaPlayerStatus.Playing);
+            Ui.Tap(Ui.Run(() => Ui.Named<View>("orderVideoPlayer")));
+            Ui.WaitForPage<RateOrderPage>();
+
+            Ui.Tap(Ui.Run(() => Ui.WithText<SGButton>(T("RateOrder"))));
+            Ui.WaitFor(() => Ui.Page is SuccessPage && Ui.Texts().Contains(T("ORDER_RATED_SUCCESS")));
+            Assert.Equal(1, Order(id).Rating);
+        }
+
+        [Fact]
         public void LeavingThePageWhilePlayingOpensTheRatingOnceAndItsCloseIconPops()
         {
             int id = AddOrder(4, true, null);

@@ -14,9 +14,9 @@ namespace WelnoZa.Pages.Orders
     public partial class RateOrderPage : ContentPage
     {
         /// <summary>
-        /// This stays 0 until a star is tapped, and 0 is the value sent if the user submits first.
+        /// Starts at 1, the star the page shows lit until another is tapped.
         /// </summary>
-        int currentRate { get; set; }
+        int currentRate { get; set; } = 1;
         int _orderId { get; set; }
         Image[] StarImages { get; set; }
 
