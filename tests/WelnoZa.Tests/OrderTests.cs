@@ -193,14 +193,7 @@ namespace WelnoZa.Tests
         [Fact]
         public void StoppingTheVideoOfARateableOrderOpensTheRatingOnceAndRateStoresIt()
         {
-            int id = AddOrder(4, true, null);
-            OpenMyOrders();
-            OpenOrder(id);
-            Ui.Tap(Ui.Run(() => Ui.Named<Image>("playIcon")));
-            WaitForPlayer(MediaPlayerStatus.Playing);
-
-            Ui.Tap(Ui.Run(() => Ui.Named<View>("orderVideoPlayer")));
-            Ui.WaitForPage<RateOrderPage>();
+            int id = OpenTheRatingOfANewRateableOrder();
             System.Threading.Thread.Sleep(300);
             Assert.Single(Ui.Run(() => Ui.Navigation.NavigationStack.OfType<RateOrderPage>().ToList()));
 
@@ -215,14 +208,7 @@ namespace WelnoZa.Tests
         [Fact]
         public void RatingWithoutTappingAStarStoresTheOneStarThePageShows()
         {
-            int id = AddOrder(4, true, null);
-            OpenMyOrders();
-            OpenOrder(id);
-            Ui.Tap(Ui.Run(() => Ui.Named<Image>("playIcon")));
-            WaitForPlayer(MediaPlayerStatus.Playing);
-            Ui.Tap(Ui.Run(() => Ui.Named<View>("orderVideoPlayer")));
-            Ui.WaitForPage<RateOrderPage>();
-
+            int id = OpenTheRatingOfANewRateableOrder();
             Ui.Tap(Ui.Run(() => Ui.WithText<SGButton>(T("RateOrder"))));
             Ui.WaitFor(() => Ui.Page is SuccessPage && Ui.Texts().Contains(T("ORDER_RATED_SUCCESS")));
             Assert.Equal(1, Order(id).Rating);
@@ -288,6 +274,22 @@ namespace WelnoZa.Tests
             Ui.Run(() => Ui.Named<Editor>("message").Text = "Say hello.");
             Ui.Tap(Ui.Run(() => Ui.WithText<SGButton>(T("Pay"))));
             return Ui.WaitForPage<OrderPaymentPage>();
+        }
+
+        /// <summary>
+        /// Adds a completed, unrated order, plays its video in its details and stops it, which opens
+        /// the rating page.
+        /// </summary>
+        int OpenTheRatingOfANewRateableOrder()
+        {
+            int id = AddOrder(4, true, null);
+            OpenMyOrders();
+            OpenOrder(id);
+            Ui.Tap(Ui.Run(() => Ui.Named<Image>("playIcon")));
+            WaitForPlayer(MediaPlayerStatus.Playing);
+            Ui.Tap(Ui.Run(() => Ui.Named<View>("orderVideoPlayer")));
+            Ui.WaitForPage<RateOrderPage>();
+            return id;
         }
 
         /// <summary>
