@@ -44,9 +44,8 @@ namespace WelnoZa
 		}
 		else if (carousel.Position + 1 == 3)
 		{
-			// Add throws if the key already exists, so this path must run at most once per stored
-			// property set.
-			Application.Current.Properties.Add("showCarousel",false);
+			// The indexer also takes a second quick tap, where the key is already stored.
+			Application.Current.Properties["showCarousel"] = false;
 			// Saved immediately so the next launch skips the carousel even if the app is killed.
 			await Application.Current.SavePropertiesAsync();
 

@@ -1,5 +1,5 @@
 // Stand-in for Mono.Android's Android.Content: Context starts activities on the UI thread, Intent carries an
-// action, a target activity, a MIME type and extras.
+// action, a target activity, a MIME type, flags and extras.
 using System;
 using System.Collections.Generic;
 using Android.OS;
@@ -53,6 +53,8 @@ namespace Android.Content
         /// <summary>The MIME type.</summary>
         public string Type { get; private set; }
 
+        public ActivityFlags Flags { get; private set; }
+
         internal Type ActivityType { get; }
 
         public static Intent CreateChooser(Intent target, string title)
@@ -66,6 +68,12 @@ namespace Android.Content
         public Intent SetType(string type)
         {
             Type = type;
+            return this;
+        }
+
+        public Intent AddFlags(ActivityFlags flags)
+        {
+            Flags |= flags;
             return this;
         }
 
@@ -84,6 +92,16 @@ namespace Android.Content
         {
             return _extras.TryGetValue(name, out object value) ? value as string : null;
         }
+    }
+}
+
+namespace Android.Content
+{
+    /// <summary>What an Intent lets its receiver do.</summary>
+    [Flags]
+    public enum ActivityFlags
+    {
+        GrantReadUriPermission = 1
     }
 }
 

@@ -1,8 +1,10 @@
 // Stand-in for the rest of Mono.Android that the app calls: Android.Runtime (JNI does nothing, there is no
 // Java VM), Android.Net.Uri, Android.Media's media scanner (records the scanned paths), Android.Util,
-// Android.Support.V4.Content and the Android.Resource class.
+// Android.Support.V4.Content (FileProvider serves external storage as the external-path root that
+// Resources/xml/file_paths.xml names) and the Android.Resource class.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace Android
 {
@@ -104,6 +106,26 @@ namespace Android.Support.V4.Content
         public static Android.Graphics.Drawables.Drawable GetDrawable(Android.Content.Context context, int id)
         {
             return null;
+        }
+    }
+
+    /// <summary>Hands files to other apps as content URIs.</summary>
+    public static class FileProvider
+    {
+        /// <summary>The external-path root of file_paths.xml: external storage as a whole.</summary>
+        const string ExternalRoot = "external_files";
+
+        /// <summary>content://&lt;authority&gt;/external_files/&lt;path within external storage&gt;.</summary>
+        public static Android.Net.Uri GetUriForFile(Android.Content.Context context, string authority, Java.IO.File file)
+        {
+            string root = System.IO.Path.GetFullPath(System.IO.Path.Combine(WelnoZa.Stubs.DeviceFolder.Path, "external"));
+            string relative = System.IO.Path.GetRelativePath(root, System.IO.Path.GetFullPath(file.Path));
+            if (relative.StartsWith("..") || System.IO.Path.IsPathRooted(relative))
+            {
+                throw new ArgumentException("Failed to find configured root that contains " + file.Path);
+            }
+            return Android.Net.Uri.Parse("content://" + authority + "/" + ExternalRoot + "/"
+                + string.Join("/", relative.Split(System.IO.Path.DirectorySeparatorChar).Select(Uri.EscapeDataString)));
         }
     }
 }

@@ -96,6 +96,24 @@ namespace Android.OS
         }
     }
 
+    /// <summary>The device's Android version: the newest that the app's code names.</summary>
+    public static class Build
+    {
+        public static class VERSION
+        {
+            public static BuildVersionCodes SdkInt
+            {
+                get { return BuildVersionCodes.Q; }
+            }
+        }
+    }
+
+    /// <summary>Android API levels.</summary>
+    public enum BuildVersionCodes
+    {
+        Q = 29
+    }
+
     /// <summary>Saved instance state; empty here.</summary>
     public sealed class Bundle : Java.Lang.Object
     {

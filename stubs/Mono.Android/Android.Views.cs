@@ -103,6 +103,12 @@ namespace Android.Views
         public MotionEventActions Action { get; }
 
         public float RawX { get; }
+
+        /// <summary>X within the view that was touched.</summary>
+        public float GetX()
+        {
+            return 0;
+        }
     }
 
     /// <summary>The kind of a touch.</summary>
@@ -127,6 +133,14 @@ namespace Android.Widget
         public string Error { get; set; }
 
         public void SetCompoundDrawablesRelativeWithIntrinsicBounds(int start, int top, int end, int bottom)
+        {
+        }
+
+        public void SetCompoundDrawablesRelativeWithIntrinsicBounds(Drawable start, Drawable top, Drawable end, Drawable bottom)
+        {
+        }
+
+        public void SetTextCursorDrawable(int drawable)
         {
         }
 

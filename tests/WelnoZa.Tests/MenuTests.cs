@@ -220,6 +220,8 @@ namespace WelnoZa.Tests
             var postalCode = Ui.Run(() => Ui.Named<SGEntry>("postalCode"));
 
             Ui.Type(Ui.Run(() => Ui.Named<SGEntry>("cardHolder")), "Ann Lee");
+            Ui.Type(number, "4111111111111111");
+            Assert.False(Ui.Run(() => pay.IsEnabled));
             Ui.Type(number, "4111-1111 111");
             Assert.Equal("4111 1111 111", Ui.Run(() => number.Text));
             Assert.False(Ui.Run(() => pay.IsEnabled));
@@ -234,6 +236,10 @@ namespace WelnoZa.Tests
             Assert.True(Ui.Run(() => pay.IsEnabled));
             Ui.Type(postalCode, "");
             Assert.False(Ui.Run(() => pay.IsEnabled));
+            Ui.Type(postalCode, "10115");
+            Ui.Type(number, "");
+            Assert.False(Ui.Run(() => pay.IsEnabled));
+            Assert.Equal("", Ui.Run(() => ((PaymentViewModel)page.BindingContext).CardIcon));
 
             Ui.Tap(Ui.Run(() => Ui.All(page).OfType<Label>().Single(l => l.GestureRecognizers.Any())));
             TapTitleBack<PaymentForm>(Ui.WaitForPage<TermsOfUsePage>());
@@ -253,6 +259,8 @@ namespace WelnoZa.Tests
                 (new NotificationDetailsPage(), new string[0]),
                 (new TestPage(), new string[0]),
             };
+            // Built without a star, the star's page has no video to play.
+            Assert.NotNull(Ui.Run(() => new StarsProfilePage()));
             foreach (var (page, texts) in pages)
             {
                 Ui.Run(() => Ui.Navigation.PushAsync(page, false));

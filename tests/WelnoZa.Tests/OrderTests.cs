@@ -166,11 +166,18 @@ namespace WelnoZa.Tests
             var share = Ui.Run(() => Ui.Named<Image>("shareIcon"));
             Assert.False(Ui.Run(() => share.IsVisible));
 
+            // A second tap before the download ends saves the video once all the same.
+            Ui.Tap(Ui.Run(() => Ui.Named<Image>("playIcon")));
             Ui.Tap(Ui.Run(() => Ui.Named<Image>("playIcon")));
             string file = Path.Combine(_app.DeviceDir, "external", "WelnoZa", "WelnoZa-Video-" + id + ".mp4");
             WaitForPlayer(MediaPlayerStatus.Playing);
             Assert.Equal(new HttpClient().GetByteArrayAsync(_app.ServerUrl + "/files/orders/" + id + "/video.mp4").Result, File.ReadAllBytes(file));
             Ui.WaitFor(() => share.IsVisible && Ui.Named<View>("orderVideoPlayer").IsVisible);
+            System.Threading.Thread.Sleep(300);
+            lock (Android.Media.MediaScannerConnection.Scanned)
+            {
+                Assert.Single(Android.Media.MediaScannerConnection.Scanned, p => p == file);
+            }
 
             int shared = Android.App.Activity.StartedForResult.Count;
             Ui.Tap(share);
@@ -178,8 +185,8 @@ namespace WelnoZa.Tests
             Assert.Equal(shared + 1, Android.App.Activity.StartedForResult.Count);
             Assert.Equal(WelnoZa.Droid.MainActivity.ShareLink, code);
             var send = (Android.Content.Intent)chooser.GetParcelableExtra(Android.Content.Intent.ExtraIntent);
-            Assert.Equal((Android.Content.Intent.ActionSend, "video/*", "content://" + file),
-                (send.Action, send.Type, send.GetParcelableExtra(Android.Content.Intent.ExtraStream).ToString()));
+            Assert.Equal((Android.Content.Intent.ActionSend, "video/*", "content://com.welnoza.droid.fileprovider/external_files/WelnoZa/WelnoZa-Video-" + id + ".mp4", Android.Content.ActivityFlags.GrantReadUriPermission),
+                (send.Action, send.Type, send.GetParcelableExtra(Android.Content.Intent.ExtraStream).ToString(), send.Flags));
 
             Ui.Tap(Ui.Run(() => Ui.Named<View>("orderVideoPlayer")));
             WaitForPlayer(MediaPlayerStatus.Stopped);

@@ -101,6 +101,12 @@ namespace WelnoZa.Tests
             var second = categories[1].SubCategories.Select(s => s.Id);
             Ui.WaitFor(() => Blocks(page).Select(b => b._subCategoryId).SequenceEqual(second));
             Assert.Contains(categories[1].SubCategories[0].Names["en"], Ui.Run(() => Ui.Texts(page)));
+
+            // Two quick taps build the second category's blocks alone.
+            TapTab(page, categories[0].Id);
+            TapTab(page, categories[1].Id);
+            System.Threading.Thread.Sleep(1500);
+            Assert.Equal(second, Ui.Run(() => Blocks(page).Select(b => b._subCategoryId).ToList()));
         }
 
         [Fact]

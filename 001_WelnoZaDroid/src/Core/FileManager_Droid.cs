@@ -11,6 +11,7 @@ using Android.App;
 using WelnoZa;
 using Android.Net;
 using Java.IO;
+using Android.Support.V4.Content;
 
 [assembly: Xamarin.Forms.Dependency(typeof(WelnoZa.Droid.Core.FileManager_Droid))]
 namespace WelnoZa.Droid.Core
@@ -63,14 +64,20 @@ namespace WelnoZa.Droid.Core
 
                 int bytesRead = 0;
                 byte[] buffer = new byte[1024];
-                // Copies in 1 KB chunks until Read returns -1 at end of data.
-                while ( (bytesRead = inputStream.Read(buffer)) != -1 )
+                try
                 {
-                    outputStream.Write(buffer, 0, bytesRead);
+                    // Copies in 1 KB chunks until Read returns -1 at end of data.
+                    while ( (bytesRead = inputStream.Read(buffer)) != -1 )
+                    {
+                        outputStream.Write(buffer, 0, bytesRead);
+                    }
                 }
-
-                inputStream.Close();
-                outputStream.Close();
+                finally
+                {
+                    // Closed even when a write fails midway.
+                    inputStream.Close();
+                    outputStream.Close();
+                }
 
                 try
                 {
@@ -127,8 +134,11 @@ namespace WelnoZa.Droid.Core
 
                 Intent share = new Intent(Android.Content.Intent.ActionSend);
                 share.SetType("video/*");
-                var videoAndroidUri = "content://" + videoPath;
-                share.PutExtra(Android.Content.Intent.ExtraStream, Android.Net.Uri.Parse(videoAndroidUri));
+                // The manifest's FileProvider serves the file by the external-path of
+                // Resources/xml/file_paths.xml, and the receiving app may read it.
+                var videoAndroidUri = FileProvider.GetUriForFile(activity, activity.PackageName + ".fileprovider", new Java.IO.File(videoPath));
+                share.PutExtra(Android.Content.Intent.ExtraStream, videoAndroidUri);
+                share.AddFlags(ActivityFlags.GrantReadUriPermission);
 
 
                 Intent chooser = Android.Content.Intent.CreateChooser(share, "Share via");

@@ -34,8 +34,8 @@ namespace WelnoZa.Droid.CustomElements
                     int bv = et.Width;
                     int bw = (bv - bu);
                     // The hit area is the last icon-width of the view. For example, with a width
-                    // of 400 and an icon 48 wide, RawX must be at least 352.
-                    if (e.RawX >= bw)
+                    // of 400 and an icon 48 wide, X within the view must be at least 352.
+                    if (e.GetX() >= bw)
                     {
                         if (_entry != null)
                             _entry.ImageClicked();

@@ -30,12 +30,19 @@ namespace WelnoZa.Droid.CustomElements
 
             Control.Background = shape;
 
-            // The caret drawable lives in TextView's private mCursorDrawableRes field, so it is
-            // set through JNI.
-            IntPtr textViewClass = Android.Runtime.JNIEnv.FindClass(typeof(Android.Widget.TextView));
+            // Android 10 sets the caret drawable through the public call and blocks TextView's
+            // private mCursorDrawableRes field, which older versions set through JNI.
+            if (Android.OS.Build.VERSION.SdkInt >= Android.OS.BuildVersionCodes.Q)
+            {
+                Control.SetTextCursorDrawable(Resource.Drawable.cursor_purple);
+            }
+            else
+            {
+                IntPtr textViewClass = Android.Runtime.JNIEnv.FindClass(typeof(Android.Widget.TextView));
 
-            IntPtr mCursorDrawableResField = Android.Runtime.JNIEnv.GetFieldID(textViewClass, "mCursorDrawableRes", "I");
-            Android.Runtime.JNIEnv.SetField(Control.Handle, mCursorDrawableResField, Resource.Drawable.cursor_purple);
+                IntPtr mCursorDrawableResField = Android.Runtime.JNIEnv.GetFieldID(textViewClass, "mCursorDrawableRes", "I");
+                Android.Runtime.JNIEnv.SetField(Control.Handle, mCursorDrawableResField, Resource.Drawable.cursor_purple);
+            }
         }
 
         protected override void OnElementPropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
@@ -50,10 +57,14 @@ namespace WelnoZa.Droid.CustomElements
         private void SetErrorText()
         {
             RoundedEditor element = (RoundedEditor)Element;
-            // Null or empty ErrorText leaves an earlier error shown.
+            // Null or empty ErrorText clears an earlier error.
             if (!string.IsNullOrEmpty(element.ErrorText))
             {
                 Control.Error = element.ErrorText;
+            }
+            else
+            {
+                Control.Error = null;
             }
         }
     }

@@ -37,14 +37,20 @@ namespace WelnoZa.Droid.CustomElements
 
 
 
-            // The caret field is private, so it is set through JNI, before the early return below.
-            IntPtr textViewClass = Android.Runtime.JNIEnv.FindClass(typeof(Android.Widget.TextView));
-            IntPtr mCursorDrawableResField = Android.Runtime.JNIEnv.GetFieldID(textViewClass, "mCursorDrawableRes", "I");
+            // The caret is set before the early return below. Android 10 sets it through the
+            // public call and blocks the private field that older versions are set through by JNI.
             label = new Label();
             label.Text = "KDKDKDKDK";
-
-
-            Android.Runtime.JNIEnv.SetField(Control.Handle, mCursorDrawableResField, Resource.Drawable.cursor_purple);
+            if (Android.OS.Build.VERSION.SdkInt >= Android.OS.BuildVersionCodes.Q)
+            {
+                Control.SetTextCursorDrawable(Resource.Drawable.cursor_purple);
+            }
+            else
+            {
+                IntPtr textViewClass = Android.Runtime.JNIEnv.FindClass(typeof(Android.Widget.TextView));
+                IntPtr mCursorDrawableResField = Android.Runtime.JNIEnv.GetFieldID(textViewClass, "mCursorDrawableRes", "I");
+                Android.Runtime.JNIEnv.SetField(Control.Handle, mCursorDrawableResField, Resource.Drawable.cursor_purple);
+            }
 
 
             // Setup below runs only on first attach; swapping one element for another skips it.
@@ -65,10 +71,10 @@ namespace WelnoZa.Droid.CustomElements
                 switch (element.ImageAlignment)
                 {
                     case ImageAlignment.Left:
-                        testOne.SetCompoundDrawablesRelativeWithIntrinsicBounds(Resource.Drawable.username, 0, 0, 0);
+                        testOne.SetCompoundDrawablesRelativeWithIntrinsicBounds(img, null, null, null);
                         break;
                     case ImageAlignment.Right:
-                        testOne.SetCompoundDrawablesRelativeWithIntrinsicBounds(0, 0, Resource.Drawable.username, 0);
+                        testOne.SetCompoundDrawablesRelativeWithIntrinsicBounds(null, null, img, null);
                         break;
                 }
                 Control.SetOnTouchListener(new OnDrawableTouchListener(element));
@@ -98,11 +104,15 @@ namespace WelnoZa.Droid.CustomElements
         private void SetErrorText()
         {
             var entryElement = (WelnoZa.CustomElements.SGEntry)Element;
-            // Null or empty ErrorText leaves an earlier error shown.
+            // Null or empty ErrorText clears an earlier error.
             _hasError = !string.IsNullOrEmpty(entryElement.ErrorText);
             if (_hasError)
             {
                 Control.Error = entryElement.ErrorText;
+            }
+            else
+            {
+                Control.Error = null;
             }
         }
         /// <summary>

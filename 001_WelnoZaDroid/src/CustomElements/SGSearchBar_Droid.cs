@@ -35,6 +35,8 @@ namespace WelnoZa.Droid.CustomElements
                 int btnMagId = Context.Resources.GetIdentifier("android:id/search_mag_icon", null, null);
                 Android.Views.View mag_icon = searchView.FindViewById(btnMagId);
                 ((ImageView)mag_icon).SetImageResource(Resource.Drawable.back_icon);
+                // Removed first, so a renderer that gets another element keeps one handler.
+                mag_icon.Click -= BackClicked;
                 mag_icon.Click += BackClicked;
 
 

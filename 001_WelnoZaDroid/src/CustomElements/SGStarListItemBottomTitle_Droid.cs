@@ -45,9 +45,9 @@ namespace WelnoZa.Droid.CustomElements
         {
             base.OnElementChanged(e);
 
-            // Colours are read only for a first attach. On an element swap they keep the previous
-            // element's values.
-            if (e.OldElement != null || Element == null)
+            // Colours are read for each attached element, so a reused renderer draws the new
+            // element's gradient.
+            if (Element == null)
             {
                 return;
             }

@@ -78,7 +78,7 @@ namespace WelnoZa.Core
                 {
                     if (!Stars.ContainsKey(star.Id))
                     {
-                        star.StarsCategory = star.StarsCategory;
+                        star.StarsCategory = category;
                         Stars.Add(star.Id, star);
                     }
                 }

@@ -149,7 +149,7 @@ namespace WelnoZa.Core
             this.LanguageData.Add("ExpirationDate", "Expiration date");
             this.LanguageData.Add("ExpirationDatePlaceHolder", "MM/YY");
             this.LanguageData.Add("PostalCode", "ZIP code");
-            this.LanguageData.Add("PostalCodeHolder", "CVC");
+            this.LanguageData.Add("PostalCodeHolder", "ZIP code");
 
             this.LanguageData.Add("VALIDATION_ERROR_EMPTY_FILED", "This fiild is required");
             this.LanguageData.Add("VALIDATION_ERROR_INCORRECT_DATA", "Data is invalid");
@@ -219,8 +219,7 @@ namespace WelnoZa.Core
 
         private void NotifyLanguageDataChanged()
         {
-            // Throws NullReferenceException if nothing has subscribed to PropertyChanged.
-            this.PropertyChanged(this, new PropertyChangedEventArgs("LanguageData"));
+            this.PropertyChanged?.Invoke(this, new PropertyChangedEventArgs("LanguageData"));
         }
     }
 }

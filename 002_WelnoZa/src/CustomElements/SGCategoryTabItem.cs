@@ -258,17 +258,18 @@ namespace WelnoZa.CustomElements
         }
 
         /// <summary>
-        /// Sets visibility without updating _isScrollMode, so a later Toggle may act on a stale
-        /// mode.
+        /// Sets visibility and _isScrollMode, so a later Toggle flips from the shown mode.
         /// </summary>
         public void ActivateTabsWithButton()
         {
+            _isScrollMode = false;
             _scrollStackLayout.IsVisible = false;
             _sgFrame.IsVisible = true;
         }
 
         public void ActivateTabsWithIndicator()
         {
+            _isScrollMode = true;
             _scrollStackLayout.IsVisible = true;
             _sgFrame.IsVisible = false;
         }

@@ -116,8 +116,8 @@ namespace WelnoZa.CustomElements
         private static void PickerSourceTypeChanged(BindableObject bindable, object oldValue, object newValue)
         {
             SGPicker control = (SGPicker)bindable;
-            // Each change adds to PickerItems without clearing it first, so setting the type twice
-            // appends a second copy of the items.
+            // Cleared first, as in Refresh, so setting the type again does not append a second copy.
+            control.PickerItems.Clear();
             control.PickerSourceType = (int)newValue;
             if (control.PickerSourceType == 1)
                 foreach (string item in PickerItemsSource.OrderTypes.Values.ToList())

@@ -119,10 +119,9 @@ namespace WelnoZa.CustomElements
                 // earlier position is used here.
                 if (_stars.IndexOf(star) == _stars.Count - 1)
                 {
-                    // The last star becomes the left star and any unpaired star before it goes on
-                    // the right, so with 3 stars the last page is (3, none) and with 4 it is (4,
-                    // 3).
-                    var starParir = new SubcategoryStarsPair(new StarsContainer() { LeftStar = star, RightStar = tempLeftStar });
+                    // The last star goes on the right of an unpaired star before it, or alone on the
+                    // left, so with 3 stars the last page is (3, none) and with 4 it is (3, 4).
+                    var starParir = new SubcategoryStarsPair(new StarsContainer() { LeftStar = tempLeftStar ?? star, RightStar = tempLeftStar != null ? star : null });
                     _carouselContent.Add(starParir);
                     continue;
                 }

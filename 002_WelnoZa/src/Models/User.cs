@@ -99,6 +99,7 @@ namespace WelnoZa.Models
             {
                 _isLoggedIn = value;
                 OnPropertyChanged("IsLoggedIn");
+                OnPropertyChanged("PhotoUrl");
             }
         }
 
@@ -116,6 +117,7 @@ namespace WelnoZa.Models
                 {
                     _isLoggedIn = true;
                     OnPropertyChanged("IsLoggedIn");
+                    OnPropertyChanged("PhotoUrl");
                 }
             }
         }

@@ -78,8 +78,8 @@ namespace WelnoZa.Services
         }
 
         /// <summary>
-        /// Shows the loading dialog before the request. It is hidden only when a response body
-        /// reaches ProcessPayload, so a non-success status or an exception leaves it showing.
+        /// Shows the loading dialog before the request. ProcessPayload hides it on success; a
+        /// non-success status or an exception hides it here.
         /// </summary>
         public static async Task<bool> Registration(string firstName,
             string lastName,
@@ -127,11 +127,12 @@ namespace WelnoZa.Services
                 }
 
                 var error = await response.Content.ReadAsStringAsync();
+                UserDialogsHelper.HideLoading();
                 return false;
             }
             catch (Exception ex)
             {
-              
+                UserDialogsHelper.HideLoading();
                 return false;
             }
 
@@ -431,14 +432,13 @@ namespace WelnoZa.Services
         
        /// <summary>
        /// This is async void, so callers cannot await it and exceptions cannot reach them. All
-       /// errors are swallowed here, and the response is never inspected.
+       /// errors are swallowed here, and the response is never inspected; the loading dialog is
+       /// hidden either way.
        /// </summary>
        public static async void AttachDeviceTokenToUser(string deviceToken )
         {
             try
             {
-                // No code path in this method hides the loading dialog, because the response never
-                // goes through ProcessPayload.
                 UserDialogsHelper.ShowLoading();
                 var uri = $"/api/v1/accounts/device/token";
 
@@ -466,9 +466,11 @@ namespace WelnoZa.Services
                 var content = new StringContent(json, Encoding.UTF8, "application/json");
 
                 var response = await client.PutAsync(uri, content);
+                UserDialogsHelper.HideLoading();
             }
             catch (Exception ex)
             {
+                UserDialogsHelper.HideLoading();
             }
         }
 
@@ -479,7 +481,6 @@ namespace WelnoZa.Services
         {
             try
             {
-                // The response is not read, so this dialog is not hidden by this method.
                 UserDialogsHelper.ShowLoading();
                 var uri = $"/api/v1/accounts/profile/language/{languageCode}";
 
@@ -495,10 +496,11 @@ namespace WelnoZa.Services
 
                 // PUT with no body; the language is carried only in the URL.
                 var response = await client.PutAsync(uri, null);
+                UserDialogsHelper.HideLoading();
             }
             catch (Exception ex)
             {
-               
+                UserDialogsHelper.HideLoading();
             }
         }
 
@@ -581,9 +583,7 @@ namespace WelnoZa.Services
                     var content = await response.Content.ReadAsStringAsync();
                     List<StarProfileDTO> stars = ProcessPayload<List<StarProfileDTO>>(content);
 
-                    // The parsed list is not mapped, so this method returns an empty list even on
-                    // success.
-                    return new List<StarViewModel>();
+                    return stars != null ? Extenstions.Convert(stars) : new List<StarViewModel>();
 
                 }
 
@@ -706,8 +706,8 @@ namespace WelnoZa.Services
         }
 
         /// <summary>
-        /// The search text is placed into the path as is. Characters such as '/', '?' or '#' change
-        /// the URL that is requested, and an empty string leaves a trailing slash.
+        /// The search text is escaped into one path segment; an empty string leaves a trailing
+        /// slash.
         /// </summary>
         public static async Task<List<StarViewModel>> SearchStars(string searchString)
         {
@@ -715,7 +715,7 @@ namespace WelnoZa.Services
             {
                 UserDialogsHelper.ShowLoading();
 
-                var uri = $"/api/v1/stars/search/{searchString}";
+                var uri = $"/api/v1/stars/search/{Uri.EscapeDataString(searchString)}";
 
                 var client = new HttpClient
                 {
@@ -745,12 +745,13 @@ namespace WelnoZa.Services
 
                 }
 
-                // Unlike GetStarsByCategory, error exits here do not hide the loading dialog.
                 var json = await response.Content.ReadAsStringAsync();
+                UserDialogsHelper.HideLoading();
                 return new List<StarViewModel>();
             }
             catch (Exception ex)
             {
+                UserDialogsHelper.HideLoading();
                 return new List<StarViewModel>();
             }
         }
@@ -806,7 +807,7 @@ namespace WelnoZa.Services
         }
        
         /// <summary>
-        /// The category id comes before the search segment in the path. The search text is not
+        /// The category id comes before the search segment in the path. The search text is
         /// escaped.
         /// </summary>
         public static async Task<List<StarViewModel>> SearchStarsByCategory(int categoryId ,string searchString)
@@ -815,7 +816,7 @@ namespace WelnoZa.Services
             {
                 UserDialogsHelper.ShowLoading();
 
-                var uri = $"/api/v1/stars/{categoryId}/search/{searchString}" ;
+                var uri = $"/api/v1/stars/{categoryId}/search/{Uri.EscapeDataString(searchString)}" ;
 
                 var client = new HttpClient
                 {
@@ -860,9 +861,9 @@ namespace WelnoZa.Services
             {
                 UserDialogsHelper.ShowLoading();
 
-                // The name and country are put into the query string without escaping, so '&', '='
-                // or spaces in them change the query. A null argument becomes an empty value.
-                var uri = $"/api/v1/filter/stars/{categoryId}?starName={starName}&starCountries={starCountry}";
+                // The name and country are escaped into the query string. A null argument becomes an
+                // empty value.
+                var uri = $"/api/v1/filter/stars/{categoryId}?starName={Uri.EscapeDataString(starName ?? "")}&starCountries={Uri.EscapeDataString(starCountry ?? "")}";
 
                 var client = new HttpClient
                 {

@@ -85,14 +85,14 @@ namespace WelnoZa.ViewModels
 
         /// <summary>
         /// Runs on every change so the error text clears as soon as the user types;
-        /// newValue.ToString() throws if the field is set back to null.
+        /// a value set back to null counts as empty.
         /// </summary>
         private static void ContactNamePropertyChanged(BindableObject bindable, object oldValue, object newValue)
         {
             var obj = bindable as ContactUsViewModel;
             // An empty name shows the translated empty-field message; any other value clears the
             // error to an empty string.
-            if (string.IsNullOrEmpty(newValue.ToString()))
+            if (string.IsNullOrEmpty(newValue?.ToString()))
             {
                 obj.ContactnameValidationErrorText = TranslationManager.CurrentLanguageData.hetValueByKey("VALIDATION_ERROR_EMPTY_FILED");
             }
@@ -122,7 +122,7 @@ namespace WelnoZa.ViewModels
         private static void EmailPropertyChanged(BindableObject bindable, object oldValue, object newValue)
         {
             var obj = bindable as ContactUsViewModel;
-            if (string.IsNullOrEmpty(newValue.ToString()))
+            if (string.IsNullOrEmpty(newValue?.ToString()))
             {
                 obj.EmailValidationErrorText = TranslationManager.CurrentLanguageData.hetValueByKey("VALIDATION_ERROR_EMPTY_FILED");
             }
@@ -152,7 +152,7 @@ namespace WelnoZa.ViewModels
         private static void MessagePropertyChanged(BindableObject bindable, object oldValue, object newValue)
         {
             var obj = bindable as ContactUsViewModel;
-            if (string.IsNullOrEmpty(newValue.ToString()))
+            if (string.IsNullOrEmpty(newValue?.ToString()))
             {
                 obj.MessageValidationErrorText = TranslationManager.CurrentLanguageData.hetValueByKey("VALIDATION_ERROR_EMPTY_FILED");
             }

@@ -15,7 +15,7 @@ namespace WelnoZa.ViewModels
         public static BindableProperty EmailProperty = BindableProperty.Create(
         propertyName: "Email",
         returnType: typeof(string),
-        declaringType: typeof(NewOrderViewModel),
+        declaringType: typeof(ForgetPasswordViewModel),
         defaultValue: null,
         defaultBindingMode: BindingMode.TwoWay,
         propertyChanged: EmailPropertyChanged);
@@ -35,12 +35,12 @@ namespace WelnoZa.ViewModels
 
         /// <summary>
         /// Clears or sets the error as the user types; only emptiness is checked here, and a null
-        /// newValue throws on ToString.
+        /// newValue counts as empty.
         /// </summary>
         private static void EmailPropertyChanged(BindableObject bindable, object oldValue, object newValue)
         {
             var obj = bindable as ForgetPasswordViewModel;
-            if (string.IsNullOrEmpty(newValue.ToString()))
+            if (string.IsNullOrEmpty(newValue?.ToString()))
             {
                 obj.EmailValidationErrorText = TranslationManager.CurrentLanguageData.hetValueByKey("VALIDATION_ERROR_EMPTY_FILED");
             }

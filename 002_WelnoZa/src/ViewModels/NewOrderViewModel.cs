@@ -171,7 +171,7 @@ namespace WelnoZa.ViewModels
             var nov = (NewOrderViewModel)bindable;
             // newValue is turned into a string with ToString before the empty check, so this check
             // relies on the value being non-null.
-            if (string.IsNullOrEmpty(newValue.ToString()))
+            if (string.IsNullOrEmpty(newValue?.ToString()))
             {
                 nov.ContactnameValidationErrorText = TranslationManager.CurrentLanguageData.hetValueByKey("VALIDATION_ERROR_EMPTY_FILED");
                 return;
@@ -198,7 +198,7 @@ namespace WelnoZa.ViewModels
         private static void EmailPropertyChanged(BindableObject bindable, object oldValue, object newValue)
         {
             var nov = (NewOrderViewModel)bindable;
-            if (string.IsNullOrEmpty(newValue.ToString()))
+            if (string.IsNullOrEmpty(newValue?.ToString()))
             {
                 nov.EmailValidationErrorText = TranslationManager.CurrentLanguageData.hetValueByKey("VALIDATION_ERROR_EMPTY_FILED");
                 return;
@@ -223,7 +223,7 @@ namespace WelnoZa.ViewModels
         private static void PhoneNumberPropertyChanged(BindableObject bindable, object oldValue, object newValue)
         {
             var nov = (NewOrderViewModel)bindable;
-            if (string.IsNullOrEmpty(newValue.ToString()))
+            if (string.IsNullOrEmpty(newValue?.ToString()))
             {
                 nov.PhoneNumberValidationErrorText = TranslationManager.CurrentLanguageData.hetValueByKey("VALIDATION_ERROR_EMPTY_FILED");
                 return;
@@ -248,7 +248,7 @@ namespace WelnoZa.ViewModels
         private static void OrderTypePropertyChanged(BindableObject bindable, object oldValue, object newValue)
         {
             var nov = (NewOrderViewModel)bindable;
-            var tmpr = newValue.ToString();
+            var tmpr = newValue?.ToString();
         }
         public string OrderTypeValidationErrorText
         {
@@ -274,7 +274,7 @@ namespace WelnoZa.ViewModels
         private static void MessagePropertyChanged(BindableObject bindable, object oldValue, object newValue)
         {
             var nov = (NewOrderViewModel)bindable;
-            if (string.IsNullOrEmpty(newValue.ToString()))
+            if (string.IsNullOrEmpty(newValue?.ToString()))
             {
                 nov.MessageValidationErrorText = TranslationManager.CurrentLanguageData.hetValueByKey("VALIDATION_ERROR_EMPTY_FILED");
                 return;
@@ -298,7 +298,7 @@ namespace WelnoZa.ViewModels
         private static void SubjectPropertyChanged(BindableObject bindable, object oldValue, object newValue)
         {
             var nov = (NewOrderViewModel)bindable;
-            if (string.IsNullOrEmpty(newValue.ToString()))
+            if (string.IsNullOrEmpty(newValue?.ToString()))
             {
                 nov.SubjectValidationErrorText = TranslationManager.CurrentLanguageData.hetValueByKey("VALIDATION_ERROR_EMPTY_FILED");
                 return;

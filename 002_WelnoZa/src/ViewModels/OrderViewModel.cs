@@ -141,7 +141,7 @@ namespace WelnoZa.ViewModels {
         public string ListItemName {
             get
             {
-                return StarName + System.Environment.NewLine + "350000" + System.Environment.NewLine + StatusLabel;
+                return StarName + System.Environment.NewLine + Price + System.Environment.NewLine + StatusLabel;
             }
         }
 

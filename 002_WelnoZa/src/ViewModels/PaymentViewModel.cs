@@ -37,7 +37,7 @@ namespace WelnoZa.ViewModels
         {
             PaymentViewModel model = (PaymentViewModel)bindable;
 
-            var cardholder = newValue.ToString();
+            var cardholder = newValue?.ToString();
 
             // The pay button is re-evaluated before the error text is updated, so it reflects the
             // new cardholder value.
@@ -88,14 +88,14 @@ namespace WelnoZa.ViewModels
             );
 
         /// <summary>
-        /// A non-empty number clears its error, re-evaluates the pay button and refreshes the brand
-        /// icon. An empty number only sets the error text.
+        /// A non-empty number clears its error, an empty number sets it; either way the pay button
+        /// is re-evaluated and the brand icon refreshed.
         /// </summary>
         static void CardNumberPropertyChanged(BindableObject bindable, object oldValue, object newValue)
         {
             PaymentViewModel model = (PaymentViewModel)bindable;
 
-            var cardnumber = newValue.ToString();
+            var cardnumber = newValue?.ToString();
 
             if (!string.IsNullOrEmpty(cardnumber))
             {
@@ -107,7 +107,8 @@ namespace WelnoZa.ViewModels
             else
             {
                 model.CardNumberValidationErrorText = TranslationManager.CurrentLanguageData.hetValueByKey("VALIDATION_ERROR_EMPTY_FILED");
-
+                CheckButton(model);
+                ShowCreditCardIcon(model);
             }
         }
 
@@ -118,7 +119,7 @@ namespace WelnoZa.ViewModels
         /// </summary>
         private static void ShowCreditCardIcon(PaymentViewModel model)
         {
-            var cardnumber = model.CardNumber;
+            var cardnumber = model.CardNumber ?? string.Empty;
 
             if (new Regex("^5[1-5]").Match(cardnumber).Success)
             {
@@ -151,13 +152,13 @@ namespace WelnoZa.ViewModels
                 if (model?.CardNumber.Length == 19)
                 {
 
-                    if (model?.CardHolder != "")
+                    if (!string.IsNullOrEmpty(model?.CardHolder))
                     {
-                        if (model?.ExpirationDate != "")
+                        if (!string.IsNullOrEmpty(model?.ExpirationDate))
                         {
-                            if (model?.CVC != "")
+                            if (!string.IsNullOrEmpty(model?.CVC))
                             {
-                                if (model?.PostalCode != "")
+                                if (!string.IsNullOrEmpty(model?.PostalCode))
                                 {
                                     // All checks passed. Returning here skips the fallback that
                                     // sets the button to false.
@@ -214,7 +215,7 @@ namespace WelnoZa.ViewModels
         {
             PaymentViewModel model = (PaymentViewModel)bindable;
 
-            var expirationDate = newValue.ToString();
+            var expirationDate = newValue?.ToString();
 
             CheckButton(model);
 
@@ -268,7 +269,7 @@ namespace WelnoZa.ViewModels
         {
             PaymentViewModel model = (PaymentViewModel)bindable;
 
-            var cvc = newValue.ToString();
+            var cvc = newValue?.ToString();
 
             CheckButton(model);
 
@@ -347,7 +348,7 @@ namespace WelnoZa.ViewModels
         {
             PaymentViewModel model = (PaymentViewModel)bindable;
 
-            var postalcode = newValue.ToString();
+            var postalcode = newValue?.ToString();
 
             CheckButton(model);
 

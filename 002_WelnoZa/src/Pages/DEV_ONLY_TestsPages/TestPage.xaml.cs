@@ -54,7 +54,7 @@ namespace WelnoZa.Pages.DEV_ONLY_TestsPages
                     Device.BeginInvokeOnMainThread(() =>
                     {
                     });
-                    Task.Delay(1000);
+                    await Task.Delay(1000);
                 }
             }
         }

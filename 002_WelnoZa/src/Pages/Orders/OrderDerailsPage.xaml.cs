@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using Xamarin.Forms;
 using Xamarin.Essentials;
 using WelnoZa.Services;
@@ -50,8 +51,8 @@ namespace WelnoZa.Pages.Orders
             playIcon.IsVisible   = viewModel.StatusValue == 4;
             loaderGif.IsVisible  = viewModel.StatusValue != 4;
 
-            // This subscribes to a shared player, so the handler also runs for playback started
-            // elsewhere while this page is alive; nothing in this class unsubscribes it.
+            // This subscribes to a shared player; OnDisappearing unsubscribes and OnAppearing
+            // subscribes again, so only the shown page hears it.
             CrossMediaManager.Current.StatusChanged += VideoPlayerStatusChanged;
             fileManager = DependencyService.Get<IFileManager>();
 
@@ -70,13 +71,15 @@ namespace WelnoZa.Pages.Orders
             switch (CrossMediaManager.Current.Status)
             {
                 case Plugin.MediaManager.Abstractions.Enums.MediaPlayerStatus.Paused:
-                    // When a rating is required, both Paused and Stopped push the rating page. A
-                    // pause followed by a stop can therefore push it twice.
+                    // When a rating is required, both Paused and Stopped push the rating page,
+                    // unless one is already on top, so a pause followed by a stop pushes it once.
                     if (_viewModel.RateRequired)
                     {
                         // Player events can arrive off the UI thread, so navigation is marshalled
                         // to the main thread.
                         Device.BeginInvokeOnMainThread(() => {
+                            if (Navigation.NavigationStack.LastOrDefault() is RateOrderPage)
+                                return;
                             var ratePage = new RateOrderPage(_viewModel.Id, _viewModel.PhotoUrl);
                             Navigation.PushAsync(ratePage, true);
                         });
@@ -92,6 +95,8 @@ namespace WelnoZa.Pages.Orders
                     if (_viewModel.RateRequired)
                     {
                         Device.BeginInvokeOnMainThread(() => {
+                            if (Navigation.NavigationStack.LastOrDefault() is RateOrderPage)
+                                return;
                             var ratePage = new RateOrderPage(_viewModel.Id, _viewModel.PhotoUrl);
                             Navigation.PushAsync(ratePage, true);
                         });
@@ -138,6 +143,7 @@ namespace WelnoZa.Pages.Orders
 
         private void OnDownloadCompleted(object sender, DownloadEventArgs e)
         {
+            ((IDownloader)sender).OnFileDownloaded -= this.OnDownloadCompleted;
             // The video is played only after it has been saved, so PlayVideo finds the local copy
             // instead of starting another download.
             if (e.FileSaved)
@@ -167,13 +173,14 @@ namespace WelnoZa.Pages.Orders
         private async void PlayVideo(object sender, EventArgs e)
         {
             // With no local copy this starts a download and returns at once; OnDownloadCompleted
-            // resumes playback. Each tap before that finishes adds one more handler and one more
-            // download.
+            // resumes playback. The page keeps one handler on the shared downloader until a
+            // download completes.
             if (string.IsNullOrEmpty(fileManager.OrderVideoExist(_viewModel.Id)))
             {
                 var downloader = DependencyService.Get<IDownloader>();
                 if (downloader != null)
                 {
+                    downloader.OnFileDownloaded -= this.OnDownloadCompleted;
                     downloader.OnFileDownloaded += this.OnDownloadCompleted;
                     // The downloader gets a random name; the stored copy is located afterwards by
                     // order Id through SaveVideo.
@@ -226,7 +233,18 @@ namespace WelnoZa.Pages.Orders
             // Playback is stopped when the page leaves. The Stopped status this raises can still
             // push the rating page.
             CrossMediaManager.Current.Stop();
+            CrossMediaManager.Current.StatusChanged -= VideoPlayerStatusChanged;
             base.OnDisappearing();
+        }
+
+        /// <summary>
+        /// Hears the shared player again, after OnDisappearing let it go.
+        /// </summary>
+        protected override void OnAppearing()
+        {
+            base.OnAppearing();
+            CrossMediaManager.Current.StatusChanged -= VideoPlayerStatusChanged;
+            CrossMediaManager.Current.StatusChanged += VideoPlayerStatusChanged;
         }
 
         void Back(object sender, EventArgs e)
@@ -255,10 +273,9 @@ namespace WelnoZa.Pages.Orders
                 {
                     page = new SuccessPage(PageType.ERROR, "CANCEL_ORDER_FAIL", "CANCEL_ORDER_FAIL_MESSAGE");
                 }
-                // The pop and push are not awaited, so the result page replaces this one while the
-                // pop animation is still running.
-                Navigation.PopAsync(true);
-                Navigation.PushAsync(page, true);
+                // The result page is put below this one, and the pop then shows it in one step.
+                Navigation.InsertPageBefore(page, this);
+                await Navigation.PopAsync(true);
             }
         }
     }

@@ -54,6 +54,11 @@ namespace WelnoZa.Pages.Stars
         /// </summary>
         int currentActiveCategory = -1;
 
+        /// <summary>
+        /// Counts the subcategory rebuilds; a rebuild stops adding blocks once a newer one starts.
+        /// </summary>
+        int subCatsRebuild;
+
         public StarsList()
         {
             try
@@ -175,12 +180,17 @@ namespace WelnoZa.Pages.Stars
             // Rebuilding runs on the main thread because it changes Children and may be reached
             // from background work.
             Device.BeginInvokeOnMainThread(async () => {
+                int rebuild = ++subCatsRebuild;
                 jjj.Children.Clear();
                 // The delays yield between additions so each block can render before the next one
                 // is added, instead of blocking the UI thread while the whole category is built.
                 await Task.Delay(100);
                 foreach (var elem in category.SubCategories)
                 {
+                    if (rebuild != subCatsRebuild)
+                    {
+                        return;
+                    }
                     var index = category.SubCategories.IndexOf(elem);
 
                     SGSubcategoryBlock newLayout = new SGSubcategoryBlock(elem.Id, elem.CategoryName, elem.FirstStarList);
@@ -277,6 +287,7 @@ namespace WelnoZa.Pages.Stars
             ShowSubCarsData(item.CategoryData);
 
             currentActiveCategory = item.CategoryId;
+            currentStatusValue = item.CategoryId;
 
             foreach (var tab in cats)
             {
@@ -539,6 +550,8 @@ namespace WelnoZa.Pages.Stars
 
             var nextCategory = cats[index + 1];
             currentStatusValue = nextCategory.CategoryId;
+            currentActiveCategory = nextCategory.CategoryId;
+            ShowSubCarsData(nextCategory.CategoryData);
             // Scrolls the tab strip 45 pixels toward the new tab; the move is fixed and does not
             // depend on the tab's width.
             tabsScroll.ScrollToAsync(tabsScroll.ScrollX + 45, tabsScroll.ScrollY, true);
@@ -549,15 +562,16 @@ namespace WelnoZa.Pages.Stars
         {
             var category = cats.SingleOrDefault(i => i.CategoryId == currentStatusValue);
             var index = cats.IndexOf(category);
-            // At the first tab nothing happens; a missing match gives -1 and reaches cats[-2],
-            // which throws.
-            if (index == 0)
+            // At the first tab, or with no matching tab (-1), nothing happens.
+            if (index <= 0)
             {
                 return;
             }
 
             var nextCategory = cats[index - 1];
             currentStatusValue = nextCategory.CategoryId;
+            currentActiveCategory = nextCategory.CategoryId;
+            ShowSubCarsData(nextCategory.CategoryData);
             tabsScroll.ScrollToAsync(tabsScroll.ScrollX - 45, tabsScroll.ScrollY, true);
             TabRefresh();
         }

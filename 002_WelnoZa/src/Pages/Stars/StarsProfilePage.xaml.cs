@@ -34,7 +34,9 @@ namespace WelnoZa.Pages.Stars
             this.starProfilePhoto.Unfocused += heee;
 
             CrossMediaManager.Current.StatusChanged += VideoPlayerStatusChanged;
-            CrossMediaManager.Current.Play(starViewModel.VideoMessage);
+            // Built without a star, this page has no video to play.
+            if (starViewModel != null)
+                CrossMediaManager.Current.Play(starViewModel.VideoMessage);
         }
         /// <summary>
         /// Maps the shared player's status onto which of photo or video is shown. isVideoPlaying is
@@ -272,7 +274,18 @@ namespace WelnoZa.Pages.Stars
             isVideoPlaying = false;
 
             CrossMediaManager.Current.Stop();
+            CrossMediaManager.Current.StatusChanged -= VideoPlayerStatusChanged;
             base.OnDisappearing();
+        }
+
+        /// <summary>
+        /// Hears the shared player again, after OnDisappearing let it go.
+        /// </summary>
+        protected override void OnAppearing()
+        {
+            base.OnAppearing();
+            CrossMediaManager.Current.StatusChanged -= VideoPlayerStatusChanged;
+            CrossMediaManager.Current.StatusChanged += VideoPlayerStatusChanged;
         }
 
         /// <summary>

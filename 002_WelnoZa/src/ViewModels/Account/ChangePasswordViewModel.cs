@@ -37,7 +37,7 @@ namespace WelnoZa.ViewModels.Account
         {
             ChangePasswordViewModel model = (ChangePasswordViewModel)bindable;
 
-            var currentPassword = newValue.ToString();
+            var currentPassword = newValue?.ToString();
             if (string.IsNullOrEmpty(currentPassword))
             {
                 model.CurrentPasswordValidationErrorText = TranslationManager.CurrentLanguageData.hetValueByKey("VALIDATION_ERROR_EMPTY_FILED");
@@ -89,7 +89,7 @@ namespace WelnoZa.ViewModels.Account
         {
             ChangePasswordViewModel model = (ChangePasswordViewModel)bindable;
 
-            var newPassword = newValue.ToString();
+            var newPassword = newValue?.ToString();
             if (string.IsNullOrEmpty(newPassword))
             {
                 model.NewPasswordValidationErrorText = TranslationManager.CurrentLanguageData.hetValueByKey("VALIDATION_ERROR_EMPTY_FILED");
@@ -141,7 +141,7 @@ namespace WelnoZa.ViewModels.Account
         {
             ChangePasswordViewModel model = (ChangePasswordViewModel)bindable;
 
-            var confirmNewPassword = newValue.ToString();
+            var confirmNewPassword = newValue?.ToString();
             if (string.IsNullOrEmpty(confirmNewPassword))
             {
                 model.ConfirmNewPasswordValidationErrorText = TranslationManager.CurrentLanguageData.hetValueByKey("VALIDATION_ERROR_EMPTY_FILED");

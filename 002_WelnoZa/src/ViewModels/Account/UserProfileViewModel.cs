@@ -28,7 +28,7 @@ namespace WelnoZa.ViewModels.Account
         {
 
             UserProfileViewModel control = (UserProfileViewModel)bindable;
-            string vaue = newValue.ToString();           
+            string vaue = newValue?.ToString();           
         }
 
         /// <summary>
@@ -67,7 +67,7 @@ namespace WelnoZa.ViewModels.Account
         {
 
             UserProfileViewModel control = (UserProfileViewModel)bindable;
-            string vaue = newValue.ToString();
+            string vaue = newValue?.ToString();
             // By the time this handler runs, the getter already returns the new value. Null and
             // empty both count as missing, and a filled value clears the message to an empty
             // string. The handler only fires when the value actually changes, so a field left at
@@ -117,7 +117,7 @@ namespace WelnoZa.ViewModels.Account
         {
 
             UserProfileViewModel control = (UserProfileViewModel)bindable;
-            string vaue = newValue.ToString();
+            string vaue = newValue?.ToString();
             if (!string.IsNullOrEmpty(control.LastName))
             {
                 control.LastNameValidationErrorText = string.Empty;
@@ -163,7 +163,7 @@ namespace WelnoZa.ViewModels.Account
             // Unlike the name and phone handlers, this one never sets or clears
             // EmailValidationErrorText. Only Validate sets it.
             UserProfileViewModel control = (UserProfileViewModel)bindable;
-            string vaue = newValue.ToString(); ;
+            string vaue = newValue?.ToString(); ;
         }
 
         public static readonly BindableProperty EmailValidationErrorProperty = BindableProperty.Create(
@@ -199,7 +199,7 @@ namespace WelnoZa.ViewModels.Account
         {
 
             UserProfileViewModel control = (UserProfileViewModel)bindable;
-            string vaue = newValue.ToString();
+            string vaue = newValue?.ToString();
             if (!string.IsNullOrEmpty(control.PhoneNumber))
             {
                 control.PhoneNumberValidationErrorText = string.Empty;
