@@ -93,10 +93,7 @@ namespace Android.Content
             return _extras.TryGetValue(name, out object value) ? value as string : null;
         }
     }
-}
 
-namespace Android.Content
-{
     /// <summary>What an Intent lets its receiver do.</summary>
     [Flags]
     public enum ActivityFlags

@@ -30,18 +30,26 @@ namespace WelnoZa.Droid.CustomElements
 
             Control.Background = shape;
 
-            // Android 10 sets the caret drawable through the public call and blocks TextView's
-            // private mCursorDrawableRes field, which older versions set through JNI.
+            SetPurpleCursor(Control);
+        }
+
+        /// <summary>
+        /// Gives the text field the purple caret. Android 10 sets the caret drawable through the
+        /// public call and blocks TextView's private mCursorDrawableRes field, which older versions
+        /// set through JNI.
+        /// </summary>
+        internal static void SetPurpleCursor(Android.Widget.TextView control)
+        {
             if (Android.OS.Build.VERSION.SdkInt >= Android.OS.BuildVersionCodes.Q)
             {
-                Control.SetTextCursorDrawable(Resource.Drawable.cursor_purple);
+                control.SetTextCursorDrawable(Resource.Drawable.cursor_purple);
             }
             else
             {
                 IntPtr textViewClass = Android.Runtime.JNIEnv.FindClass(typeof(Android.Widget.TextView));
 
                 IntPtr mCursorDrawableResField = Android.Runtime.JNIEnv.GetFieldID(textViewClass, "mCursorDrawableRes", "I");
-                Android.Runtime.JNIEnv.SetField(Control.Handle, mCursorDrawableResField, Resource.Drawable.cursor_purple);
+                Android.Runtime.JNIEnv.SetField(control.Handle, mCursorDrawableResField, Resource.Drawable.cursor_purple);
             }
         }
 

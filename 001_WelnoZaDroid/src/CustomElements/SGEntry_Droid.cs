@@ -37,20 +37,10 @@ namespace WelnoZa.Droid.CustomElements
 
 
 
-            // The caret is set before the early return below. Android 10 sets it through the
-            // public call and blocks the private field that older versions are set through by JNI.
+            // The caret is set before the early return below.
             label = new Label();
             label.Text = "KDKDKDKDK";
-            if (Android.OS.Build.VERSION.SdkInt >= Android.OS.BuildVersionCodes.Q)
-            {
-                Control.SetTextCursorDrawable(Resource.Drawable.cursor_purple);
-            }
-            else
-            {
-                IntPtr textViewClass = Android.Runtime.JNIEnv.FindClass(typeof(Android.Widget.TextView));
-                IntPtr mCursorDrawableResField = Android.Runtime.JNIEnv.GetFieldID(textViewClass, "mCursorDrawableRes", "I");
-                Android.Runtime.JNIEnv.SetField(Control.Handle, mCursorDrawableResField, Resource.Drawable.cursor_purple);
-            }
+            RoundedEditor_Droid.SetPurpleCursor(Control);
 
 
             // Setup below runs only on first attach; swapping one element for another skips it.
