@@ -26,16 +26,16 @@ namespace WelnoZa.Droid.CustomElements
                 // Sets the end drawable on every release, so the icon is present before its bounds
                 // are read below.
                 et.SetCompoundDrawablesRelativeWithIntrinsicBounds(0, 0, Resource.Drawable.white_x_icon, 0);
-                Drawable[] bg = et.GetCompoundDrawables();
-                Drawable bt = bg[2];
-                if (bt != null)
+                Drawable[] drawables = et.GetCompoundDrawables();
+                Drawable endDrawable = drawables[2];
+                if (endDrawable != null)
                 {
-                    int bu = bt.Bounds.Width();
-                    int bv = et.Width;
-                    int bw = (bv - bu);
+                    int iconWidth = endDrawable.Bounds.Width();
+                    int viewWidth = et.Width;
+                    int iconStart = (viewWidth - iconWidth);
                     // The hit area is the last icon-width of the view. For example, with a width
                     // of 400 and an icon 48 wide, X within the view must be at least 352.
-                    if (e.GetX() >= bw)
+                    if (e.GetX() >= iconStart)
                     {
                         if (_entry != null)
                             _entry.ImageClicked();
