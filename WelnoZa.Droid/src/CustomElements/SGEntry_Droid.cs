@@ -22,8 +22,7 @@ namespace WelnoZa.Droid.CustomElements
         WelnoZa.CustomElements.SGEntry element;
 
         private bool _hasError;
-        Label label;
-        public Android.Views.View.IOnTouchListener Tesst { get; private set; }
+        public Android.Views.View.IOnTouchListener TouchListener { get; private set; }
 
         public SGEntry_Droid(Android.Content.Context context)
             : base(context)
@@ -38,8 +37,6 @@ namespace WelnoZa.Droid.CustomElements
 
 
             // The caret is set before the early return below.
-            label = new Label();
-            label.Text = "KDKDKDKDK";
             RoundedEditor_Droid.SetPurpleCursor(Control);
 
 
@@ -52,7 +49,6 @@ namespace WelnoZa.Droid.CustomElements
 
             element.LineColor = Xamarin.Forms.Color.Lime.ToAndroid();
 
-            FormsEditText testOne = Control;
             if (!string.IsNullOrEmpty(element.Image))
             {
                 Drawable img = GetDrawable(element.Image);
@@ -61,16 +57,16 @@ namespace WelnoZa.Droid.CustomElements
                 switch (element.ImageAlignment)
                 {
                     case ImageAlignment.Left:
-                        testOne.SetCompoundDrawablesRelativeWithIntrinsicBounds(img, null, null, null);
+                        Control.SetCompoundDrawablesRelativeWithIntrinsicBounds(img, null, null, null);
                         break;
                     case ImageAlignment.Right:
-                        testOne.SetCompoundDrawablesRelativeWithIntrinsicBounds(null, null, img, null);
+                        Control.SetCompoundDrawablesRelativeWithIntrinsicBounds(null, null, img, null);
                         break;
                 }
                 Control.SetOnTouchListener(new OnDrawableTouchListener(element));
             }
             // Pixels between icon and text.
-            testOne.CompoundDrawablePadding = 25;
+            Control.CompoundDrawablePadding = 25;
 
             if (Control != null)
             {
@@ -115,8 +111,7 @@ namespace WelnoZa.Droid.CustomElements
             int imageResourceId = this.Resources.GetIdentifier(imageEntryImage, "drawable", Context.PackageName);
             Drawable drawable = ContextCompat.GetDrawable(Context, imageResourceId);
             Bitmap bitmap = ((BitmapDrawable)drawable).Bitmap;
-            BitmapDrawable valor_temp = new BitmapDrawable(this.Resources, Bitmap.CreateScaledBitmap(bitmap, element.ImageWidth * 4, element.ImageHeight * 4, true));
-            return valor_temp;
+            return new BitmapDrawable(this.Resources, Bitmap.CreateScaledBitmap(bitmap, element.ImageWidth * 4, element.ImageHeight * 4, true));
 
         }
 
