@@ -29,8 +29,8 @@ namespace WelnoZa.Droid.CustomElements
             }
 
             // Width and height must match or the circle is not round; a mismatch throws.
-            if ((float)((SDSimpleIndicator)Element).WidthRequest !=
-                (float)((SDSimpleIndicator)Element).HeightRequest)
+            if ((float)Element.WidthRequest !=
+                (float)Element.HeightRequest)
             {
                 throw new Exception(
                     "HeightRequest and WidthRequest are not the same in Redacted.Droid.Renderers.CircleRenderer"
@@ -44,20 +44,19 @@ namespace WelnoZa.Droid.CustomElements
 
         public override void Draw(Canvas canvas)
         {
-            var shape = Element as SDSimpleIndicator;
-            var temp = new Android.Graphics.Rect();
+            var drawingRect = new Android.Graphics.Rect();
             var paint = new Paint()
             {
                 Color = ColorsHelper.Blue59.ToAndroid(),
                 AntiAlias = true
             };
 
-            GetDrawingRect(temp);
+            GetDrawingRect(drawingRect);
             // Radius is twice WidthRequest, e.g. 10 gives 20; radii of at least half the drawn
             // side give a full circle.
-            var circleThickness = (float)((SDSimpleIndicator)Element).WidthRequest * 2;
-            canvas.DrawRoundRect(new RectF(temp),
-                circleThickness, circleThickness, paint);
+            var cornerRadius = (float)Element.WidthRequest * 2;
+            canvas.DrawRoundRect(new RectF(drawingRect),
+                cornerRadius, cornerRadius, paint);
         }
     }
 }
