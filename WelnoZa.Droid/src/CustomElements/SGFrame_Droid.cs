@@ -44,9 +44,6 @@ namespace WelnoZa.Droid.CustomElements
             // from the element's current colours on every draw.
             if (e.PropertyName == SGFrame.StartColorProperty.PropertyName || e.PropertyName == SGFrame.EndColorProperty.PropertyName)
             {
-                var startColor = element.StartColor.ToAndroid();
-                var endColor = element.EndColor.ToAndroid();
-
                 PostInvalidate();
             }
             else

@@ -23,7 +23,7 @@ namespace WelnoZa.Droid.CustomElements
             
             if (Control != null)
             {
-                SearchView searchView = (SearchView)Control;
+                SearchView searchView = Control;
                 // Iconified is set first, and then SetIconifiedByDefault(false) keeps the text
                 // field expanded instead of collapsed to an icon.
                 searchView.Iconified = true;
@@ -41,9 +41,9 @@ namespace WelnoZa.Droid.CustomElements
 
 
 
-                int btnId = Context.Resources.GetIdentifier("android:id/search_close_btn", null, null);
-                Android.Views.View v = searchView.FindViewById(btnId);
-                ((ImageView)v).SetImageResource(Resource.Drawable.close_icon);
+                int closeButtonId = Context.Resources.GetIdentifier("android:id/search_close_btn", null, null);
+                Android.Views.View closeButton = searchView.FindViewById(closeButtonId);
+                ((ImageView)closeButton).SetImageResource(Resource.Drawable.close_icon);
 
                 // A transparent plate lets the #2f2f37 background show behind the text field.
                 int plateViewId = this.Resources.GetIdentifier("android:id/search_plate", null, null);
