@@ -37,7 +37,7 @@ namespace WelnoZa.Droid.Core
                 MemoryStream ms = new MemoryStream();
 
 
-                byte[] buffers;
+                byte[] fileBytes;
 
                 using (var stream = await webClient.OpenReadTaskAsync(url))
                 {
@@ -68,14 +68,14 @@ namespace WelnoZa.Droid.Core
 
                 }
                 // ToArray still returns the contents after the MemoryStream has been closed.
-                buffers = ms.ToArray();
+                fileBytes = ms.ToArray();
 
                 // An empty body counts as a failure, and so does any exception below. Only a
                 // non-empty body is passed on with success.
-                if (buffers.Length != 0)
+                if (fileBytes.Length != 0)
                 {
                     if (OnFileDownloaded != null)
-                        OnFileDownloaded(this, new DownloadEventArgs(true, buffers));
+                        OnFileDownloaded(this, new DownloadEventArgs(true, fileBytes));
                 }
                 else
                 {

@@ -42,12 +42,12 @@ namespace WelnoZa.Droid.Core
             }
         }
 
-        public static void SaveVideoToGallery(string filePath, byte[] videoData)
+        public static void SaveVideoToGallery(string fileName, byte[] videoData)
         { 
             try
             {
                 Java.IO.File sd_main = Android.OS.Environment.GetExternalStoragePublicDirectory("WelnoZa");
-                Java.IO.File file = new Java.IO.File(sd_main, filePath + ".mp4");
+                Java.IO.File file = new Java.IO.File(sd_main, fileName + ".mp4");
 
                 // Mkdirs also returns false when the directory already exists, so false alone does
                 // not mean creation failed.
@@ -112,9 +112,7 @@ namespace WelnoZa.Droid.Core
                 Java.IO.File sd_main = Android.OS.Environment.GetExternalStoragePublicDirectory("WelnoZa");
                 Java.IO.File file = new Java.IO.File(sd_main, _file_prefix + orderId.ToString() + ".mp4");
 
-                var exist = file.Exists();
-
-                if (exist)
+                if (file.Exists())
                 {
                     path = file.Path;
                 }
@@ -155,12 +153,9 @@ namespace WelnoZa.Droid.Core
             try
             {
 
-                Java.IO.File sd_main = Android.OS.Environment.GetExternalStoragePublicDirectory("WelnoZa");
                 Java.IO.File file = new Java.IO.File(path);
 
-                var exist = file.Exists();
-
-                if (exist)
+                if (file.Exists())
                 {
                     return file.Delete();
                 }
