@@ -60,11 +60,7 @@ namespace WelnoZa.Services
                 if (response.IsSuccessStatusCode)
                 {
                     var content = await response.Content.ReadAsStringAsync();
-                    ApplicationSettingsDTO settings = ProcessPayload<ApplicationSettingsDTO>(content);
-
-                    // The null-coalescing operator changes nothing here; null is returned either
-                    // way.
-                    return settings ?? null;
+                    return ProcessPayload<ApplicationSettingsDTO>(content);
                 }
 
                 // The error body is read but never used; the caller only sees null.
@@ -359,7 +355,7 @@ namespace WelnoZa.Services
                     return result;
                 }
 
-                var json2 = await response.Content.ReadAsStringAsync();
+                var error = await response.Content.ReadAsStringAsync();
                 return false;
             }
             catch (Exception ex)
@@ -421,7 +417,7 @@ namespace WelnoZa.Services
                     return result;
                 }
 
-                var json2 = await response.Content.ReadAsStringAsync();
+                var error = await response.Content.ReadAsStringAsync();
                 return false;
             }
             catch (Exception ex)
@@ -532,11 +528,11 @@ namespace WelnoZa.Services
                 {
                     var content = await response.Content.ReadAsStringAsync();
                     // Mapper.GetModel converts the DTO into the view model that the UI uses.
-                    StarProfileDTO stars = ProcessPayload<StarProfileDTO>(content);
+                    StarProfileDTO star = ProcessPayload<StarProfileDTO>(content);
 
-                    if (stars != null)
+                    if (star != null)
                     {
-                        return Mapper.GetModel(stars);
+                        return Mapper.GetModel(star);
 
                     }
                     else
@@ -653,16 +649,13 @@ namespace WelnoZa.Services
             }
         }
 
-        /// <summary>
-        /// The id is used as a subcategory id in the path, despite the parameter's name.
-        /// </summary>
-        public static async Task<List<StarViewModel>> GetStarsBySubCategory(int category, int limit, int offset)
+        public static async Task<List<StarViewModel>> GetStarsBySubCategory(int subCategoryId, int limit, int offset)
         {
             try
             {
                 UserDialogsHelper.ShowLoading();
 
-                var uri = $"/api/v1/subcategories/{category}/stars/{limit}/{offset}";
+                var uri = $"/api/v1/subcategories/{subCategoryId}/stars/{limit}/{offset}";
 
                 var client = new HttpClient
                 {
@@ -792,8 +785,8 @@ namespace WelnoZa.Services
 
                 if (response.IsSuccessStatusCode)
                 {
-                    var newPaymentDto = await response.Content.ReadAsStringAsync();
-                    return ProcessPayload<NewPaymentDTO>(newPaymentDto);
+                    var result = await response.Content.ReadAsStringAsync();
+                    return ProcessPayload<NewPaymentDTO>(result);
                 }
 
                 var error = await response.Content.ReadAsStringAsync();
@@ -1668,8 +1661,8 @@ namespace WelnoZa.Services
 
             try
             {
-                // A body of "null" or an empty body deserializes to a null obj, so the dereference
-                // below throws and the catch returns default(T).
+                // A body of "null" throws here and the catch returns default(T); an empty body gives
+                // an empty envelope, whose Payload is default(T) too.
                 ResponseDTO<T> obj = JsonConvert.DeserializeObject<ResponseDTO<T>>( response );
                 // The spinner is hidden before the payload is read, so a failed dereference still
                 // leaves it hidden through the catch.
