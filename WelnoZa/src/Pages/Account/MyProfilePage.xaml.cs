@@ -28,9 +28,9 @@ namespace WelnoZa.Pages.Account
 
         void ChangePassword(object sender, EventArgs e)
         {
-            var editProfileDataPage = new ChangePasswordPage();
+            var changePasswordPage = new ChangePasswordPage();
             // Pushes a new page on every tap, so repeated taps stack copies.
-            Navigation.PushAsync(editProfileDataPage, true);
+            Navigation.PushAsync(changePasswordPage, true);
         }
 
         void ChnageProfileData(object sender, EventArgs e)

@@ -88,10 +88,10 @@ namespace WelnoZa.Pages.Account
         {
             // The picker passes its selection through the event args; the cast expects that type
             // here.
-            CustomElements.PickerSelect material = (CustomElements.PickerSelect)e;
-            if (material != null)
+            CustomElements.PickerSelect selection = (CustomElements.PickerSelect)e;
+            if (selection != null)
             {
-                string key = (string)material.Selectedkey;
+                string key = (string)selection.Selectedkey;
                 viewModel.Country = key;
             }
         }

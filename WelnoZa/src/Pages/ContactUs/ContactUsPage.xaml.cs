@@ -94,11 +94,11 @@ namespace WelnoZa.Pages.ContactUs
         {
             // The event args are cast to PickerSelect; other args would throw here rather than
             // yield null.
-            PickerSelect picker = (PickerSelect)e;
+            PickerSelect selection = (PickerSelect)e;
  
-            if(picker!=null)
+            if(selection!=null)
             {
-                _viewModel.Subject = (int)picker.Selectedkey;
+                _viewModel.Subject = (int)selection.Selectedkey;
             }
  
         }

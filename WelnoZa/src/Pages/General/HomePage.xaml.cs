@@ -34,7 +34,7 @@ namespace WelnoZa.Pages.General
 
             // The handler is attached after the items are filled, so adding them here does not
             // trigger a language change.
-            languagePicker.SelectedIndexChanged += EnglishChaged;
+            languagePicker.SelectedIndexChanged += LanguageChanged;
 
             languageLabel.Text = TranslationManager.CurrentLanguageData.CurrentLanguageLabel;
         }
@@ -48,7 +48,7 @@ namespace WelnoZa.Pages.General
         /// An async void event handler, so an exception thrown by the API call or the settings
         /// reload is not caught here.
         /// </summary>
-        private async void EnglishChaged(object sender, System.EventArgs e)
+        private async void LanguageChanged(object sender, System.EventArgs e)
         {
             // Matched by display label, so two languages sharing a label make SingleOrDefault
             // throw. With no match, the default pair has a null Value and the language is left

@@ -75,8 +75,8 @@ namespace WelnoZa.Pages.General
         /// <param name="e">e</param>
         private void ShowTermsOfUse( object sender, EventArgs e )
         {
-            var viewModel = new TermsOfUsePage();
-            Navigation.PushAsync( viewModel );
+            var termsOfUsePage = new TermsOfUsePage();
+            Navigation.PushAsync( termsOfUsePage );
         }
     }
 }

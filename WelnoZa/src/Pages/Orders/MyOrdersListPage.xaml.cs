@@ -52,8 +52,6 @@ namespace WelnoZa.Pages.Orders
             paymentTab.Deactivate();
             allTab.Activate();
 
-            var layout = Content;
-
             filterStatus = eOrderStatus.ALL;
             NavigationPage.SetBackButtonTitle(this, string.Empty);
             NavigationPage.SetHasBackButton(this, false);

@@ -44,12 +44,12 @@ namespace WelnoZa.Pages.Orders
             NavigationPage.SetHasNavigationBar(this, true);
             PageBehaviorManager.SetNavigationStyle(Color.FromHex("22222D"), Color.White);
 
-            // Status 4 shows the play icon, status 2 shows only the loader; any other status hides
-            // the video area entirely. The checks use only these two numbers, so a new status
-            // value needs handling here.
-            videoFrame.IsVisible = (viewModel.StatusValue == 4 || viewModel.StatusValue == 2);
-            playIcon.IsVisible   = viewModel.StatusValue == 4;
-            loaderGif.IsVisible  = viewModel.StatusValue != 4;
+            // A completed order shows the play icon, one in process shows only the loader; any other
+            // status hides the video area entirely. The checks use only these two statuses, so a new
+            // status value needs handling here.
+            videoFrame.IsVisible = (viewModel.StatusValue == (int)Models.eOrderStatus.COMPLETED || viewModel.StatusValue == (int)Models.eOrderStatus.IN_PROCCESS);
+            playIcon.IsVisible   = viewModel.StatusValue == (int)Models.eOrderStatus.COMPLETED;
+            loaderGif.IsVisible  = viewModel.StatusValue != (int)Models.eOrderStatus.COMPLETED;
 
             // This subscribes to a shared player; OnDisappearing unsubscribes and OnAppearing
             // subscribes again, so only the shown page hears it.
@@ -218,7 +218,7 @@ namespace WelnoZa.Pages.Orders
             });
         }
 
-        private void PlayStarVideoMessage(object sender, EventArgs e)
+        private void StopOrderVideo(object sender, EventArgs e)
         {
             // Tapping the player only stops playback; with a rating required, the Stopped event
             // then opens the rating page.

@@ -23,7 +23,7 @@ namespace WelnoZa.Pages.Orders
         Command tapCommand;
         /// <summary>
         /// This constructor leaves the command and StarImages null, so star taps do nothing and
-        /// OnTappedAsync would throw on the array.
+        /// OnStarTapped would throw on the array.
         /// </summary>
         public RateOrderPage()
         {
@@ -34,7 +34,7 @@ namespace WelnoZa.Pages.Orders
         {
             // The command must exist before BindingContext is set below, or the star taps would
             // bind to a null command.
-            tapCommand = new Command<string>(OnTappedAsync);
+            tapCommand = new Command<string>(OnStarTapped);
             _orderId = orderId;
             InitializeComponent();
             starPhoto.Source = photoUrl;
@@ -55,12 +55,12 @@ namespace WelnoZa.Pages.Orders
             Title = "Rate Order";
         }
 
-        private void OnTappedAsync(string obj)
+        private void OnStarTapped(string starNumber)
         {
             int rating = -1;
             // TryParse writes 0 on failure, so a missing or non-numeric parameter ends up as 0,
             // not -1. Either way the range check below rejects it.
-            int.TryParse(obj, out rating);
+            int.TryParse(starNumber, out rating);
             
             // Values outside 1 to 5 are ignored, so the previous rating and the lit stars stay
             // unchanged.

@@ -70,16 +70,16 @@ namespace WelnoZa.Pages.Stars
         /// </summary>
         private void DoSearch(object sender, EventArgs e)
         {
-            SGSearchBar sbar = (SGSearchBar)sender;
-            if (sbar != null)
+            SGSearchBar searchBar = (SGSearchBar)sender;
+            if (searchBar != null)
             {
-                string s = sbar.Text;
+                string searchText = searchBar.Text;
 
                 // The search runs off the UI thread, so DisplaySearchResult must marshal every
                 // view change back to the main thread.
                 Task.Run(async () => {
 
-                    var result = await Core.StarsManager.SearchStar(s);
+                    var result = await Core.StarsManager.SearchStar(searchText);
                     DisplaySearchResult(result);
                 });
             }
@@ -146,15 +146,15 @@ namespace WelnoZa.Pages.Stars
             if (listView != null)
                 listView.SelectedItem = null;
 
-            var PopItem = (PopularStarViewModel)e.SelectedItem;
+            var popularStar = (PopularStarViewModel)e.SelectedItem;
 
             // Setting the text does not start a search; the user still presses the search button.
             if (Device.RuntimePlatform == "Android")
             {
-                starSearchBarr.Text = PopItem.Name;
+                starSearchBarr.Text = popularStar.Name;
             }
             else
-                starSearchBar.Text = PopItem.Name;
+                starSearchBar.Text = popularStar.Name;
         }
 
         private async void OpenStarProfilePage(object sender, SelectedItemChangedEventArgs e)
@@ -170,9 +170,9 @@ namespace WelnoZa.Pages.Stars
                 if (e.SelectedItem == null)
                     return;
 
-                var listViewItem = sender as ListView;
-                if (listViewItem != null)
-                    listViewItem.SelectedItem = null;
+                var listView = sender as ListView;
+                if (listView != null)
+                    listView.SelectedItem = null;
 
 
                 var profPage = new StarsProfilePage(await Services.WelnoZaAPI.GetStarProfile(((StarViewModel)e.SelectedItem).Id));

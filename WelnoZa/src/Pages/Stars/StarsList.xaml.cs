@@ -143,7 +143,7 @@ namespace WelnoZa.Pages.Stars
                 // Delays the visibility watch so item-appearing events fired while the list first
                 // renders do not toggle the tabs.
                 Task.Run(() => {
-                    Teest();
+                    StartWatchingItemsAfterDelay();
                 });
 
             }
@@ -154,7 +154,6 @@ namespace WelnoZa.Pages.Stars
 
         private void ProcessScroll(object sender, ScrolledEventArgs e)
         {
-            var ddd = categoriesContainer.Height;
             // Past one fifth of the content height the tabs switch to the indicator style; between
             // 50 and 100 pixels they switch back to buttons. Between 100 and Height/5 nothing
             // changes, which keeps the tabs from flickering near a single threshold.
@@ -181,7 +180,7 @@ namespace WelnoZa.Pages.Stars
             // from background work.
             Device.BeginInvokeOnMainThread(async () => {
                 int rebuild = ++subCatsRebuild;
-                jjj.Children.Clear();
+                subcategoriesContainer.Children.Clear();
                 // The delays yield between additions so each block can render before the next one
                 // is added, instead of blocking the UI thread while the whole category is built.
                 await Task.Delay(100);
@@ -191,11 +190,9 @@ namespace WelnoZa.Pages.Stars
                     {
                         return;
                     }
-                    var index = category.SubCategories.IndexOf(elem);
-
                     SGSubcategoryBlock newLayout = new SGSubcategoryBlock(elem.Id, elem.CategoryName, elem.FirstStarList);
                     newLayout.ShowSubCategory += ShowSubcategoryPage;
-                    jjj.Children.Add(newLayout);
+                    subcategoriesContainer.Children.Add(newLayout);
                     await Task.Delay(100);
                 }
 
@@ -237,9 +234,9 @@ namespace WelnoZa.Pages.Stars
                 // the page so it opens already filled.
                 var starsList = await WelnoZaAPI.GetStarsBySubCategory(subcatBlock._subCategoryId, WelnoZaApplication.Settings.LoadStarsCount, 0);
 
-                SubcategoryStarsList loadMore = new SubcategoryStarsList(starsList, subcatBlock._subCategoryId, subcatBlock._subCategoryName);
+                SubcategoryStarsList subcategoryPage = new SubcategoryStarsList(starsList, subcatBlock._subCategoryId, subcatBlock._subCategoryName);
                 await Task.Delay(50);
-                await this.Navigation.PushAsync(loadMore);
+                await this.Navigation.PushAsync(subcategoryPage);
             }
         }
 
@@ -247,7 +244,7 @@ namespace WelnoZa.Pages.Stars
         /// Sets the watch flag after a 3 second delay; until then StarDisapiring and LoadMore never
         /// toggle the tabs.
         /// </summary>
-        private async void Teest()
+        private async void StartWatchingItemsAfterDelay()
         {
             await Task.Delay(3000);
             _startWatchItems = true;
@@ -589,8 +586,8 @@ namespace WelnoZa.Pages.Stars
         {
             var stars = await StarsManager.LoadstarsBySubCategory(category, defaultLoadCount, loadMore);
 
-            SubcategoryStarsList loadMorePage = new SubcategoryStarsList(stars, category, "Test");
-            await this.Navigation.PushAsync(loadMorePage);
+            SubcategoryStarsList subcategoryPage = new SubcategoryStarsList(stars, category, "Test");
+            await this.Navigation.PushAsync(subcategoryPage);
         }
 
         protected override void OnAppearing()

@@ -31,7 +31,7 @@ namespace WelnoZa.Pages.Stars
 
             //Foring Nav bar to Hide.
             this.starProfilePhoto.PropertyChanged += CheckProperty;
-            this.starProfilePhoto.Unfocused += heee;
+            this.starProfilePhoto.Unfocused += ProfilePhotoUnfocused;
 
             CrossMediaManager.Current.StatusChanged += VideoPlayerStatusChanged;
             // Built without a star, this page has no video to play.
@@ -93,7 +93,7 @@ namespace WelnoZa.Pages.Stars
         }
 
 
-        private void heee(object sender, FocusEventArgs e)
+        private void ProfilePhotoUnfocused(object sender, FocusEventArgs e)
         {
         }
 

@@ -53,7 +53,7 @@ namespace WelnoZa.Pages.Stars
         {
             try
             {
-                var items = _stars as IList<StarViewModel>;
+                var items = _stars;
 
                 // Only the last item appearing triggers a load; indexing an empty list throws,
                 // which the catch below swallows.
