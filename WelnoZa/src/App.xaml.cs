@@ -39,14 +39,14 @@ namespace WelnoZa
             }
 
             // Settings load on a worker thread; the continuation runs even if loading failed, so
-            // dr builds the UI with whatever data arrived.
+            // ShowStartPage builds the UI with whatever data arrived.
             Task
                 .Run(async () => await LoadAppData())
-                .ContinueWith(settings =>
+                .ContinueWith(task =>
                 {
-                    // dr assigns MainPage and must run on the main thread, hence the marshal back
-                    // from the continuation.
-                    Device.BeginInvokeOnMainThread(dr);
+                    // ShowStartPage assigns MainPage and must run on the main thread, hence the
+                    // marshal back from the continuation.
+                    Device.BeginInvokeOnMainThread(ShowStartPage);
                 });
             }
             
@@ -144,7 +144,7 @@ namespace WelnoZa
         }
 
 
-        private void dr()
+        private void ShowStartPage()
         {
             
             

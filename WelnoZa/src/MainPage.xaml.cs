@@ -71,7 +71,7 @@ namespace WelnoZa
         private void Handle_Scrolled(object sender, CarouselView.FormsPlugin.Abstractions.ScrolledEventArgs e)
         {
         }
-        public void Test()
+        public void ShowNextSlide()
         {
             carousel.Position = carousel.Position + 1;
         }

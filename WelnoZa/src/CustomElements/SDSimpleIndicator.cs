@@ -11,7 +11,7 @@ namespace WelnoZa.CustomElements
         /// <summary>
         /// Fixed colors. There are no setters, so every instance reports the same pair.
         /// </summary>
-        public Color StarColor
+        public Color StartColor
         {
             get { return ColorsHelper.Blue59; }
            

@@ -59,9 +59,9 @@ namespace WelnoZa.CustomElements
                 MinimumWidthRequest = 50
             };
 
-            // A frame tap and a tap on the indicator view both go through Test, so subscribers get
-            // one event whichever look is active.
-            _sgFrame.Clicked += Test;
+            // A frame tap and a tap on the indicator view both go through RaiseCategoryButtonClick,
+            // so subscribers get one event whichever look is active.
+            _sgFrame.Clicked += RaiseCategoryButtonClick;
 
              _stacklayout = new StackLayout
              { 
@@ -135,7 +135,7 @@ namespace WelnoZa.CustomElements
             // the same handler as the frame.
             var tap = new TapGestureRecognizer();
             tap.Tapped += (s, e) => {
-                Test(this, null);
+                RaiseCategoryButtonClick(this, null);
             };
         _scrollStackLayout = new StackLayout
             {
@@ -164,7 +164,7 @@ namespace WelnoZa.CustomElements
                 WidthRequest = 8,
                 HeightRequest = 8,
                 CornerRadius = 4,
-                BackgroundColor = Color.FromHex("#5993FF"),
+                BackgroundColor = ColorsHelper.Blue59,
                 Opacity = 0,
                 Margin = new Thickness(35, 0, 0, 0),
             };
@@ -178,7 +178,7 @@ namespace WelnoZa.CustomElements
                 WidthRequest = 8,
                 HeightRequest = 8,
                 CornerRadius = 4,
-                BackgroundColor = Color.FromHex("#5993FF"),
+                BackgroundColor = ColorsHelper.Blue59,
                 Opacity = 0,
                 Margin = new Thickness(35, 0, 0, 0),
                 IsVisible = true
@@ -198,7 +198,7 @@ namespace WelnoZa.CustomElements
         /// <summary>
         /// The sender is always this tab and the args are always null, whichever view was tapped.
         /// </summary>
-        void Test(object sender, EventArgs e)
+        void RaiseCategoryButtonClick(object sender, EventArgs e)
         {
             if (OnCategoryButtonClick != null)
                 OnCategoryButtonClick.Invoke(this, null);
@@ -211,10 +211,10 @@ namespace WelnoZa.CustomElements
         public void Activate()
         {
          
-            _sgFrame.StartColor = Color.FromHex("#5993FF");
-            _sgFrame.EndColor = Color.FromHex("#5C42DE");
+            _sgFrame.StartColor = ColorsHelper.Blue59;
+            _sgFrame.EndColor = ColorsHelper.Blue5C;
 
-            _iconLabel.TextColor = Color.FromHex("#5C42DE");
+            _iconLabel.TextColor = ColorsHelper.Blue5C;
             _frame.BackgroundColor = Color.White;
             _boxView.Opacity = 1;
 
@@ -227,11 +227,11 @@ namespace WelnoZa.CustomElements
         /// </summary>
         public void Deactivate()
         {
-            _sgFrame.StartColor = Color.FromHex("#2F2F3C");
-            _sgFrame.EndColor = Color.FromHex("#2F2F3C");
+            _sgFrame.StartColor = ColorsHelper.DarkGrey;
+            _sgFrame.EndColor = ColorsHelper.DarkGrey;
 
             _iconLabel.TextColor = Color.White;
-            _frame.BackgroundColor = Color.FromHex("#3B3B4C");
+            _frame.BackgroundColor = ColorsHelper.LightGrey;
             _boxView.Opacity = 0;
 
             _indicator.Opacity = 0;

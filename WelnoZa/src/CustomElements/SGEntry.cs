@@ -26,7 +26,7 @@ namespace WelnoZa.CustomElements
             // Plain property, so a value set after construction has no bindable notification.
             BorderRadius = 6;
             TextColor = Color.White;
-            PlaceholderColor = Color.FromHex("#D8D8D8");
+            PlaceholderColor = ColorsHelper.Silver;
         }
 
         public event EventHandler PasswordIconClick;

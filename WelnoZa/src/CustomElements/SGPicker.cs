@@ -73,7 +73,7 @@ namespace WelnoZa.CustomElements
             TapGestureRecognizer tap_gesture = new TapGestureRecognizer(TapOnFrame);
             base.GestureRecognizers.Add(tap_gesture);
         }
-        public static readonly BindableProperty LabelProperty =
+        public static readonly BindableProperty LeftLabelProperty =
                 BindableProperty.Create(
                     propertyName: "LeftLabel",
                     returnType: typeof(string),
@@ -81,13 +81,13 @@ namespace WelnoZa.CustomElements
                     defaultValue: string.Empty,
                     defaultBindingMode: BindingMode.OneWay,
                     validateValue: null,
-                    propertyChanged: LabelChanged);
+                    propertyChanged: LeftLabelChanged);
         public string LeftLabel
         {
-            get { return (string)GetValue(LabelProperty); }
-            set { SetValue(LabelProperty, value); }
+            get { return (string)GetValue(LeftLabelProperty); }
+            set { SetValue(LeftLabelProperty, value); }
         }
-        private static void LabelChanged(BindableObject bindable, object oldValue, object newValue)
+        private static void LeftLabelChanged(BindableObject bindable, object oldValue, object newValue)
         {
             SGPicker control = (SGPicker)bindable;
             // The bound value is a translation key, not display text; the label shows its
@@ -155,7 +155,7 @@ namespace WelnoZa.CustomElements
                 {
                     // Keys are stored as boxed ints, so the cast to int is needed; a key of
                     // another type would throw here.
-                    if (hideVideoOrder && (int)item.Key != 1)
+                    if (hideVideoOrder && (int)item.Key != (int)Services.DTOs.eOrderType.VIDEO)
                     {
                         this.PickerItems.Add(item.Value);
                     }

@@ -60,7 +60,7 @@ namespace WelnoZa.CustomElements
             _showMoreLabel = new Label
             {
                 Text = Core.TranslationManager.CurrentLanguageData.hetValueByKey("More"),
-                TextColor = Color.FromHex("#86E996"),
+                TextColor = ColorsHelper.Lime,
                 FontSize = 14,
                 HorizontalOptions = LayoutOptions.EndAndExpand,
                 HorizontalTextAlignment = TextAlignment.End,
