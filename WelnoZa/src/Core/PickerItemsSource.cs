@@ -48,9 +48,9 @@ namespace WelnoZa.Core
              * 1 - Video message, 2 - Private Event, 3 - Ad
              */
             OrderTypes = new Dictionary<object, string>();
-            OrderTypes.Add(1, "Video message");
-            OrderTypes.Add(2, "Private Events");
-            OrderTypes.Add(3, "Ads");
+            OrderTypes.Add((int)eOrderType.VIDEO, "Video message");
+            OrderTypes.Add((int)eOrderType.EVENTS, "Private Events");
+            OrderTypes.Add((int)eOrderType.Advertisement, "Ads");
 
             /*
              * 1 - Question, 2 - Request a star

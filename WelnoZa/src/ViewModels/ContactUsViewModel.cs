@@ -89,16 +89,16 @@ namespace WelnoZa.ViewModels
         /// </summary>
         private static void ContactNamePropertyChanged(BindableObject bindable, object oldValue, object newValue)
         {
-            var obj = bindable as ContactUsViewModel;
+            var viewModel = bindable as ContactUsViewModel;
             // An empty name shows the translated empty-field message; any other value clears the
             // error to an empty string.
             if (string.IsNullOrEmpty(newValue?.ToString()))
             {
-                obj.ContactnameValidationErrorText = TranslationManager.CurrentLanguageData.hetValueByKey("VALIDATION_ERROR_EMPTY_FILED");
+                viewModel.ContactnameValidationErrorText = TranslationManager.CurrentLanguageData.hetValueByKey("VALIDATION_ERROR_EMPTY_FILED");
             }
             else
             {
-                obj.ContactnameValidationErrorText = string.Empty;
+                viewModel.ContactnameValidationErrorText = string.Empty;
             }
         }
 
@@ -121,14 +121,14 @@ namespace WelnoZa.ViewModels
         /// </summary>
         private static void EmailPropertyChanged(BindableObject bindable, object oldValue, object newValue)
         {
-            var obj = bindable as ContactUsViewModel;
+            var viewModel = bindable as ContactUsViewModel;
             if (string.IsNullOrEmpty(newValue?.ToString()))
             {
-                obj.EmailValidationErrorText = TranslationManager.CurrentLanguageData.hetValueByKey("VALIDATION_ERROR_EMPTY_FILED");
+                viewModel.EmailValidationErrorText = TranslationManager.CurrentLanguageData.hetValueByKey("VALIDATION_ERROR_EMPTY_FILED");
             }
             else
             {
-                obj.EmailValidationErrorText = string.Empty;
+                viewModel.EmailValidationErrorText = string.Empty;
             }
         }
 
@@ -151,14 +151,14 @@ namespace WelnoZa.ViewModels
         /// </summary>
         private static void MessagePropertyChanged(BindableObject bindable, object oldValue, object newValue)
         {
-            var obj = bindable as ContactUsViewModel;
+            var viewModel = bindable as ContactUsViewModel;
             if (string.IsNullOrEmpty(newValue?.ToString()))
             {
-                obj.MessageValidationErrorText = TranslationManager.CurrentLanguageData.hetValueByKey("VALIDATION_ERROR_EMPTY_FILED");
+                viewModel.MessageValidationErrorText = TranslationManager.CurrentLanguageData.hetValueByKey("VALIDATION_ERROR_EMPTY_FILED");
             }
             else
             {
-                obj.MessageValidationErrorText = string.Empty;
+                viewModel.MessageValidationErrorText = string.Empty;
             }
         }
 

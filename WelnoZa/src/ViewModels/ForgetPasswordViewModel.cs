@@ -39,14 +39,14 @@ namespace WelnoZa.ViewModels
         /// </summary>
         private static void EmailPropertyChanged(BindableObject bindable, object oldValue, object newValue)
         {
-            var obj = bindable as ForgetPasswordViewModel;
+            var viewModel = bindable as ForgetPasswordViewModel;
             if (string.IsNullOrEmpty(newValue?.ToString()))
             {
-                obj.EmailValidationErrorText = TranslationManager.CurrentLanguageData.hetValueByKey("VALIDATION_ERROR_EMPTY_FILED");
+                viewModel.EmailValidationErrorText = TranslationManager.CurrentLanguageData.hetValueByKey("VALIDATION_ERROR_EMPTY_FILED");
             }
             else
             {
-                obj.EmailValidationErrorText = string.Empty;
+                viewModel.EmailValidationErrorText = string.Empty;
             }
         }
 

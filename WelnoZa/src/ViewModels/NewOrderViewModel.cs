@@ -168,17 +168,16 @@ namespace WelnoZa.ViewModels
         /// </summary>
         private static void ContactNamePropertyChanged(BindableObject bindable, object oldValue, object newValue)
         {
-            var nov = (NewOrderViewModel)bindable;
-            // newValue is turned into a string with ToString before the empty check, so this check
-            // relies on the value being non-null.
+            var viewModel = (NewOrderViewModel)bindable;
+            // A null value counts as empty, as an empty string does.
             if (string.IsNullOrEmpty(newValue?.ToString()))
             {
-                nov.ContactnameValidationErrorText = TranslationManager.CurrentLanguageData.hetValueByKey("VALIDATION_ERROR_EMPTY_FILED");
+                viewModel.ContactnameValidationErrorText = TranslationManager.CurrentLanguageData.hetValueByKey("VALIDATION_ERROR_EMPTY_FILED");
                 return;
             }
             // The error is set to an empty string rather than null. The error label then binds to
             // text with no content.
-            nov.ContactnameValidationErrorText = string.Empty;
+            viewModel.ContactnameValidationErrorText = string.Empty;
         }
         public string ContactnameValidationErrorText
         {
@@ -197,13 +196,13 @@ namespace WelnoZa.ViewModels
         /// </summary>
         private static void EmailPropertyChanged(BindableObject bindable, object oldValue, object newValue)
         {
-            var nov = (NewOrderViewModel)bindable;
+            var viewModel = (NewOrderViewModel)bindable;
             if (string.IsNullOrEmpty(newValue?.ToString()))
             {
-                nov.EmailValidationErrorText = TranslationManager.CurrentLanguageData.hetValueByKey("VALIDATION_ERROR_EMPTY_FILED");
+                viewModel.EmailValidationErrorText = TranslationManager.CurrentLanguageData.hetValueByKey("VALIDATION_ERROR_EMPTY_FILED");
                 return;
             }
-            nov.EmailValidationErrorText = string.Empty;
+            viewModel.EmailValidationErrorText = string.Empty;
         }
         public string EmailValidationErrorText
         {
@@ -222,13 +221,13 @@ namespace WelnoZa.ViewModels
         /// </summary>
         private static void PhoneNumberPropertyChanged(BindableObject bindable, object oldValue, object newValue)
         {
-            var nov = (NewOrderViewModel)bindable;
+            var viewModel = (NewOrderViewModel)bindable;
             if (string.IsNullOrEmpty(newValue?.ToString()))
             {
-                nov.PhoneNumberValidationErrorText = TranslationManager.CurrentLanguageData.hetValueByKey("VALIDATION_ERROR_EMPTY_FILED");
+                viewModel.PhoneNumberValidationErrorText = TranslationManager.CurrentLanguageData.hetValueByKey("VALIDATION_ERROR_EMPTY_FILED");
                 return;
             }
-            nov.PhoneNumberValidationErrorText = string.Empty;
+            viewModel.PhoneNumberValidationErrorText = string.Empty;
         }
         public string PhoneNumberValidationErrorText
         {
@@ -242,13 +241,10 @@ namespace WelnoZa.ViewModels
             set { SetValue(OrderTypeProperty, value); }
         }
         /// <summary>
-        /// This reads the new value but changes no state, so OrderTypeValidationErrorText is never
-        /// set here.
+        /// This changes no state, so OrderTypeValidationErrorText is never set here.
         /// </summary>
         private static void OrderTypePropertyChanged(BindableObject bindable, object oldValue, object newValue)
         {
-            var nov = (NewOrderViewModel)bindable;
-            var tmpr = newValue?.ToString();
         }
         public string OrderTypeValidationErrorText
         {
@@ -273,13 +269,13 @@ namespace WelnoZa.ViewModels
         /// </summary>
         private static void MessagePropertyChanged(BindableObject bindable, object oldValue, object newValue)
         {
-            var nov = (NewOrderViewModel)bindable;
+            var viewModel = (NewOrderViewModel)bindable;
             if (string.IsNullOrEmpty(newValue?.ToString()))
             {
-                nov.MessageValidationErrorText = TranslationManager.CurrentLanguageData.hetValueByKey("VALIDATION_ERROR_EMPTY_FILED");
+                viewModel.MessageValidationErrorText = TranslationManager.CurrentLanguageData.hetValueByKey("VALIDATION_ERROR_EMPTY_FILED");
                 return;
             }
-            nov.MessageValidationErrorText = string.Empty;
+            viewModel.MessageValidationErrorText = string.Empty;
         }
         public string MessageValidationErrorText
         {
@@ -297,13 +293,13 @@ namespace WelnoZa.ViewModels
         /// </summary>
         private static void SubjectPropertyChanged(BindableObject bindable, object oldValue, object newValue)
         {
-            var nov = (NewOrderViewModel)bindable;
+            var viewModel = (NewOrderViewModel)bindable;
             if (string.IsNullOrEmpty(newValue?.ToString()))
             {
-                nov.SubjectValidationErrorText = TranslationManager.CurrentLanguageData.hetValueByKey("VALIDATION_ERROR_EMPTY_FILED");
+                viewModel.SubjectValidationErrorText = TranslationManager.CurrentLanguageData.hetValueByKey("VALIDATION_ERROR_EMPTY_FILED");
                 return;
             }
-            nov.SubjectValidationErrorText = string.Empty;
+            viewModel.SubjectValidationErrorText = string.Empty;
         }
         public string SubjectValidationErrorText
         {

@@ -8,6 +8,8 @@ using WelnoZa.Services.DTOs;
 using WelnoZa.Services;
 
 using WelnoZa.Core;
+using eOrderStatus = WelnoZa.Models.eOrderStatus;
+using WelnoZa.Infrastructure.Helpers;
 
 namespace WelnoZa.ViewModels {
     /// <summary>
@@ -96,23 +98,23 @@ namespace WelnoZa.ViewModels {
         public string StatusLabel {
             get {
                 switch (Status) {
-                    case 0:
+                    case (int)eOrderStatus.PENDING_CONFIRMATION:
                     return TranslationManager.CurrentLanguageData.hetValueByKey("STATUS_IN_PROCESS");
-                    case 1:
+                    case (int)eOrderStatus.ACCEPTED:
                     return TranslationManager.CurrentLanguageData.hetValueByKey("STATUS_ACCEPTED");
-                    case 2:
+                    case (int)eOrderStatus.IN_PROCCESS:
                     return TranslationManager.CurrentLanguageData.hetValueByKey("STATUS_IN_PROCESS");
-                    case 3:
+                    case (int)eOrderStatus.WAITING_FOR_APPROVAL:
                     return TranslationManager.CurrentLanguageData.hetValueByKey("STATUS_WAITING_FOR_APPROVAL");
-                    case 4:
+                    case (int)eOrderStatus.COMPLETED:
                     return TranslationManager.CurrentLanguageData.hetValueByKey("STATUS_COMPLETED");
-                    case 5:
+                    case (int)eOrderStatus.CANCELED:
                     return TranslationManager.CurrentLanguageData.hetValueByKey("STATUS_CANCELED");
-                    case 6:
+                    case (int)eOrderStatus.UNACCEPTABLE:
                     return TranslationManager.CurrentLanguageData.hetValueByKey("STATUS_UNACCEPTABLE");
-                    case 7:
+                    case (int)eOrderStatus.REJECTED:
                     return TranslationManager.CurrentLanguageData.hetValueByKey("STATUS_ARCHIVED");
-                    case 11:
+                    case (int)eOrderStatus.WAITING_PAYMENT_CONFIRMATION:
                     return TranslationManager.CurrentLanguageData.hetValueByKey("STATUS_WAITING_PAYMENT");
                     default:
                     return TranslationManager.CurrentLanguageData.hetValueByKey("STATUS_WAITING_FOR_APPROVAL");
@@ -185,12 +187,12 @@ namespace WelnoZa.ViewModels {
         }
 
         /// <summary>
-        /// Status 2 gets one colour and every other code gets a second colour. The same colour is
-        /// passed on to the details screen.
+        /// An order in process gets one colour and every other status gets a second colour. The same
+        /// colour is passed on to the details screen.
         /// </summary>
         private Color GetStatusColor()
         {
-            return Status == 2 ? Color.FromHex("F5CF1D") : Color.FromHex("86E996");
+            return Status == (int)eOrderStatus.IN_PROCCESS ? ColorsHelper.Yellow : ColorsHelper.Lime;
         }
 
         /// <summary>
@@ -207,8 +209,8 @@ namespace WelnoZa.ViewModels {
                 OrderType = TranslationManager.CurrentLanguageData.hetValueByKey("ORDER_TYPE_" + OrderType.ToString()),
                 StarName = StarName,
                 Status = StatusLabel,
-                ShowPaymentButton = Status == 11,
-                ShowCancelButton = Status == 3,
+                ShowPaymentButton = Status == (int)eOrderStatus.WAITING_PAYMENT_CONFIRMATION,
+                ShowCancelButton = Status == (int)eOrderStatus.WAITING_FOR_APPROVAL,
                 StatusValue = Status,
                 VideoUrl = VideoUrl,
                 PhotoUrl = PhotoUrl,

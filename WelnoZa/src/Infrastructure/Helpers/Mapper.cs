@@ -38,9 +38,9 @@ namespace WelnoZa.Infrastructure.Helpers
 
                 };
 
-                // Status 4 shows the completion time; when it is missing the current UTC time is
-                // used.
-                if (order.Status == 4)
+                // A completed order shows the completion time; when it is missing the current UTC
+                // time is used.
+                if (order.Status == (int)Models.eOrderStatus.COMPLETED)
                 {
                     order.Time = dto.DateTimeCompleted ?? DateTime.UtcNow;
                 }

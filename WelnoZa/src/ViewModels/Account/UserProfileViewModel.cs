@@ -27,8 +27,6 @@ namespace WelnoZa.ViewModels.Account
         private static void PhotoUrlPropertyChanged(BindableObject bindable, object oldValue, object newValue)
         {
 
-            UserProfileViewModel control = (UserProfileViewModel)bindable;
-            string vaue = newValue?.ToString();           
         }
 
         /// <summary>
@@ -66,21 +64,20 @@ namespace WelnoZa.ViewModels.Account
         private static void FirstNamePropertyChanged(BindableObject bindable, object oldValue, object newValue)
         {
 
-            UserProfileViewModel control = (UserProfileViewModel)bindable;
-            string vaue = newValue?.ToString();
+            UserProfileViewModel viewModel = (UserProfileViewModel)bindable;
             // By the time this handler runs, the getter already returns the new value. Null and
             // empty both count as missing, and a filled value clears the message to an empty
             // string. The handler only fires when the value actually changes, so a field left at
             // its null default never gets a message here; Validate covers that case.
-            if (!string.IsNullOrEmpty(control.FirstName))
+            if (!string.IsNullOrEmpty(viewModel.FirstName))
             {
-                control.FirstNameValidationErrorText = string.Empty;
+                viewModel.FirstNameValidationErrorText = string.Empty;
             }
             else
             {
                 // The message is read in the language current at the moment of the change, so a
                 // later language switch leaves messages that are already shown untouched.
-                control.FirstNameValidationErrorText = TranslationManager.CurrentLanguageData.hetValueByKey("VALIDATION_ERROR_EMPTY_FILED");
+                viewModel.FirstNameValidationErrorText = TranslationManager.CurrentLanguageData.hetValueByKey("VALIDATION_ERROR_EMPTY_FILED");
             }
         }
 
@@ -116,15 +113,14 @@ namespace WelnoZa.ViewModels.Account
         private static void LastNamePropertyChanged(BindableObject bindable, object oldValue, object newValue)
         {
 
-            UserProfileViewModel control = (UserProfileViewModel)bindable;
-            string vaue = newValue?.ToString();
-            if (!string.IsNullOrEmpty(control.LastName))
+            UserProfileViewModel viewModel = (UserProfileViewModel)bindable;
+            if (!string.IsNullOrEmpty(viewModel.LastName))
             {
-                control.LastNameValidationErrorText = string.Empty;
+                viewModel.LastNameValidationErrorText = string.Empty;
             }
             else
             {
-                control.LastNameValidationErrorText = TranslationManager.CurrentLanguageData.hetValueByKey("VALIDATION_ERROR_EMPTY_FILED");
+                viewModel.LastNameValidationErrorText = TranslationManager.CurrentLanguageData.hetValueByKey("VALIDATION_ERROR_EMPTY_FILED");
             }
         }
 
@@ -162,8 +158,6 @@ namespace WelnoZa.ViewModels.Account
 
             // Unlike the name and phone handlers, this one never sets or clears
             // EmailValidationErrorText. Only Validate sets it.
-            UserProfileViewModel control = (UserProfileViewModel)bindable;
-            string vaue = newValue?.ToString(); ;
         }
 
         public static readonly BindableProperty EmailValidationErrorProperty = BindableProperty.Create(
@@ -198,15 +192,14 @@ namespace WelnoZa.ViewModels.Account
         private static void PhoneNumberPropertyChanged(BindableObject bindable, object oldValue, object newValue)
         {
 
-            UserProfileViewModel control = (UserProfileViewModel)bindable;
-            string vaue = newValue?.ToString();
-            if (!string.IsNullOrEmpty(control.PhoneNumber))
+            UserProfileViewModel viewModel = (UserProfileViewModel)bindable;
+            if (!string.IsNullOrEmpty(viewModel.PhoneNumber))
             {
-                control.PhoneNumberValidationErrorText = string.Empty;
+                viewModel.PhoneNumberValidationErrorText = string.Empty;
             }
             else
             {
-                control.PhoneNumberValidationErrorText = TranslationManager.CurrentLanguageData.hetValueByKey("VALIDATION_ERROR_EMPTY_FILED");
+                viewModel.PhoneNumberValidationErrorText = TranslationManager.CurrentLanguageData.hetValueByKey("VALIDATION_ERROR_EMPTY_FILED");
             }
         }
 
