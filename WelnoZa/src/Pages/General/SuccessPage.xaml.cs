@@ -3,6 +3,7 @@ using System;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using static WelnoZa.Core.TranslationManager;
+using WelnoZa.Infrastructure.Helpers;
 
 namespace WelnoZa.Pages.General
 {
@@ -23,11 +24,11 @@ namespace WelnoZa.Pages.General
             switch (type)
             {
                 case PageType.SUCCESS:
-                    successTitle.TextColor = Color.FromHex("86E996");
+                    successTitle.TextColor = ColorsHelper.Lime;
                     indicatorImg.Source = "success";
                     break;
                 case PageType.ERROR:
-                    successTitle.TextColor = Color.FromHex("F95862");
+                    successTitle.TextColor = ColorsHelper.Magenta;
                     indicatorImg.Source = "error";
                     break;
                 default:

@@ -5,6 +5,7 @@ using WelnoZa.Infrastructure.Behaviors;
 using WelnoZa.Pages.General;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
+using WelnoZa.Infrastructure.Helpers;
 
 namespace WelnoZa.Pages.Orders
 {
@@ -36,7 +37,7 @@ namespace WelnoZa.Pages.Orders
 
             PageBehaviorManager.SetNavigationStyle(Color.FromHex("22222D"), Color.White);
             paymentTitle.Text = TranslationManager.CurrentLanguageData.hetValueByKey("PaymentRedirect");
-            successTitle.TextColor = Color.FromHex("F95862");
+            successTitle.TextColor = ColorsHelper.Magenta;
             successTitle.Text = TranslationManager.CurrentLanguageData.hetValueByKey("PAYMENTS_REDIRECT_TITLE");
             successDescription.Text = TranslationManager.CurrentLanguageData.hetValueByKey("PAYMENTS_REDIRECT_MESSAGE");
             string html = BuildHtml(walletOnePaymentForm);

@@ -16,6 +16,7 @@ using System.Threading.Tasks;
 using Xamarin.Essentials;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
+using WelnoZa.Infrastructure.Helpers;
 
 namespace WelnoZa.Pages.Stars
 {
@@ -103,7 +104,7 @@ namespace WelnoZa.Pages.Stars
 
                     if (index == 0)
                     {
-                        item = new SGCategoryTabItem(elem.Id, elem.CategoryName, elem.Icon, Color.FromHex("#5993FF"), Color.FromHex("#5C42DE"), elem)
+                        item = new SGCategoryTabItem(elem.Id, elem.CategoryName, elem.Icon, ColorsHelper.Blue59, ColorsHelper.Blue5C, elem)
                         {
                             CategoryId = elem.Id,
                             CategoryName = elem.CategoryName,
@@ -112,7 +113,7 @@ namespace WelnoZa.Pages.Stars
                     }
                     else
                     {
-                        item = new SGCategoryTabItem(elem.Id, elem.CategoryName, elem.Icon, Color.FromHex("#2F2F3C"), Color.FromHex("#2F2F3C"), elem)
+                        item = new SGCategoryTabItem(elem.Id, elem.CategoryName, elem.Icon, ColorsHelper.DarkGrey, ColorsHelper.DarkGrey, elem)
                         {
 
                             CategoryId = elem.Id,
@@ -605,7 +606,7 @@ namespace WelnoZa.Pages.Stars
 
                 if (currentActiveCategory == elem.Id)
                 {
-                    item = new SGCategoryTabItem(elem.Id, elem.CategoryName, elem.Icon, Color.FromHex("#5993FF"), Color.FromHex("#5C42DE"), elem)
+                    item = new SGCategoryTabItem(elem.Id, elem.CategoryName, elem.Icon, ColorsHelper.Blue59, ColorsHelper.Blue5C, elem)
                     {
                         CategoryId = elem.Id,
                         CategoryName = elem.CategoryName,
@@ -614,7 +615,7 @@ namespace WelnoZa.Pages.Stars
                 }
                 else
                 {
-                    item = new SGCategoryTabItem(elem.Id, elem.CategoryName, elem.Icon, Color.FromHex("#2F2F3C"), Color.FromHex("#2F2F3C"), elem)
+                    item = new SGCategoryTabItem(elem.Id, elem.CategoryName, elem.Icon, ColorsHelper.DarkGrey, ColorsHelper.DarkGrey, elem)
                     {
 
                         CategoryId = elem.Id,
