@@ -104,11 +104,11 @@ namespace WelnoZa.CustomElements
             // The icon text is a glyph code for the Font Awesome font. iOS takes the family name,
             // while Android needs the asset file name with the family after "#". On other
             // platforms the default font is used and the glyph may not render.
-            if (Device.RuntimePlatform == "iOS")
+            if (Device.RuntimePlatform == Device.iOS)
             {
                 _iconLabel.FontFamily = "Font Awesome 5 Free";
             }
-            else if(Device.RuntimePlatform == "Android")
+            else if(Device.RuntimePlatform == Device.Android)
             {
                 _iconLabel.FontFamily = "fa_Solid_900.otf#Font Awesome 5 Free";
             }

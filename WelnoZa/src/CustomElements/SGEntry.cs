@@ -12,11 +12,11 @@ namespace WelnoZa.CustomElements
     {
         public SGEntry()
         {
-            if (Device.RuntimePlatform == "iOS")
+            if (Device.RuntimePlatform == Device.iOS)
             {
                 BackgroundColor = ColorsHelper.LightGrey;
             }
-            else if (Device.RuntimePlatform == "Android")
+            else if (Device.RuntimePlatform == Device.Android)
             {
                 BackgroundColor = Color.Transparent;
 

@@ -28,7 +28,7 @@ namespace WelnoZa.Pages.Stars
 
             // Two search bars exist in the layout; only the one for the current platform is shown
             // and wired, so the other never raises events.
-            if (Device.RuntimePlatform == "Android")
+            if (Device.RuntimePlatform == Device.Android)
             {
                 androidSearch.IsVisible = true;
                 iosSearch.IsVisible = false;
@@ -149,7 +149,7 @@ namespace WelnoZa.Pages.Stars
             var popularStar = (PopularStarViewModel)e.SelectedItem;
 
             // Setting the text does not start a search; the user still presses the search button.
-            if (Device.RuntimePlatform == "Android")
+            if (Device.RuntimePlatform == Device.Android)
             {
                 starSearchBarr.Text = popularStar.Name;
             }
