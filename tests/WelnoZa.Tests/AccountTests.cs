@@ -172,7 +172,7 @@ namespace WelnoZa.Tests
         {
             var account = NewAccount();
             var edit = OpenEditProfile(account);
-            var first = Ui.Run(() => Ui.Named<SGEntry>("usernameEntry"));
+            var first = Ui.Run(() => Ui.Named<SGEntry>("firstNameEntry"));
             Assert.Equal(account.FirstName, Ui.Run(() => first.Text));
             Assert.Equal(account.PhoneNumber, Ui.Run(() => Ui.Named<SGEntry>("phoneNumber").Text));
             Assert.Equal("4 March 1985", Ui.Run(() => Ui.Named<Label>("birthday").Text));
