@@ -44,9 +44,9 @@ namespace WelnoZa.Pages.Orders
             NavigationPage.SetHasNavigationBar(this, true);
             PageBehaviorManager.SetNavigationStyle(Color.FromHex("22222D"), Color.White);
 
-            // A completed order shows the play icon, one in process shows only the loader; any other
-            // status hides the video area entirely. The checks use only these two statuses, so a new
-            // status value needs handling here.
+            // A completed order shows the play icon, one in process shows only the loader; any
+            // other status hides the video area entirely. The checks use only these two statuses,
+            // so a new status value needs handling here.
             videoFrame.IsVisible = (viewModel.StatusValue == (int)Models.eOrderStatus.COMPLETED || viewModel.StatusValue == (int)Models.eOrderStatus.IN_PROCCESS);
             playIcon.IsVisible   = viewModel.StatusValue == (int)Models.eOrderStatus.COMPLETED;
             loaderGif.IsVisible  = viewModel.StatusValue != (int)Models.eOrderStatus.COMPLETED;
